@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+namespace DOE
+{
+	/// <summary>
+	/// Has no members beyond the default constructor.
+	/// </summary>
+	public class DownTextFile
+	{
+		public DownTextFile ()
+		{
+		}
+	}
+}
