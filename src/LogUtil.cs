@@ -116,7 +116,13 @@ public class LogUtil : MonoBehaviour
 
     private void HandleLog(string logString, string statckTrace, LogType type)
     { 
-        
+        LogInfo info = new LogInfo();
+        info.condition = logString;
+        info.statckTrace = statckTrace;
+        info.type = type;
+        info.time = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+        LogInfoList.Add(info);
+        StartCoroutine(AsyncLogInfo());
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using DG.Tweening;
 using System;
 using System.IO;
 using System.Net;

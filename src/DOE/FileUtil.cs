@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using UnityEngine;
-using zlib;
 
 namespace DOE {
 	/// <summary>
