@@ -149,8 +149,9 @@ public class LayoutGroupEx : LayoutRule
         }
     }
 
-    public virtual void CalculateLayoutChildren()
+    public override void CalculateLayoutChildren()
     {
+        base.CalculateLayoutChildren();
         m_RectChildren.Clear();
         for (int i = 0; i < rectTransform.childCount; i++)
         {
@@ -189,7 +190,8 @@ public class LayoutGroupEx : LayoutRule
         }
 
         item.SetParent(rectTransform, false);
-        return null;
+        item.SetSiblingIndex(index);
+        return item;
     }
 
     //刷新布局
@@ -617,9 +619,9 @@ public class LayoutGroupEx : LayoutRule
                 index = Mathf.Min(index, Mathf.CeilToInt(m_TotalCount - cotiner) + 1);
             }
             if (cornerX == 1)
-                scrollPos.x = 1 - (index - 1) * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
+                scrollPos.x = 1 - (index - 1) / cellsPerMainAxis * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
             else
-                scrollPos.x = (index - 1) * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
+                scrollPos.x = (index - 1) / cellsPerMainAxis * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
             depthCount = positionX * actualCellCountY + 1;
             leftCell = m_TotalCount - (int)depthCount;
             // Items that fit one view minus one; near the end the returned depth is pulled back so
@@ -644,9 +646,9 @@ public class LayoutGroupEx : LayoutRule
             }
 
             if (cornerY == 1)
-                scrollPos.y = (index - 1) * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
+                scrollPos.y = (index - 1) / cellsPerMainAxis * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
             else
-                scrollPos.y = 1 - (index - 1) * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
+                scrollPos.y = 1 - (index - 1) / cellsPerMainAxis * cellsPerMainAxis * 1f / (m_TotalCount - cotiner);
 
             depthCount = positionY * actualCellCountX + 1;
             leftCell = m_TotalCount - (int)depthCount;

@@ -74,7 +74,9 @@ public class ScrollArrow : MonoBehaviour
     }
 
     /// <summary>
-    /// Only vertical direction changes visibility; in horizontal mode the arrows stay as they are.
+    /// Hides the arrow at the end the offset has reached and shows it again when the offset moves
+    /// away: arrow one at the left (offset 0.15 or less) or the top, arrow two at the right (0.95 or
+    /// more) or the bottom.
     /// </summary>
     public void UpdateArrowState( float offest )
     {
@@ -85,6 +87,8 @@ public class ScrollArrow : MonoBehaviour
 
         if ( m_Direction == LayoutRule.Direction.Horizontal )
         {
+            m_Arrow_one.gameObject.SetActive( offest > 0.15 );
+            m_Arrow_two.gameObject.SetActive( offest < 0.95 );
         }
         else if(m_Direction == LayoutRule.Direction.Vertical)
         {

@@ -316,9 +316,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 			return null;
 		}
 		
-		// The clamped result is discarded, so an index outside 0..Count reaches List.Insert as
-		// passed.
-		Mathf.Clamp(index, 0, rectChildren.Count);
+		index = Mathf.Clamp(index, 0, rectChildren.Count);
 		
 		m_RectChildren.Insert(index, rect);
 		
@@ -342,7 +340,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 			Debug.LogWarning("ScollView item do not have RectTransform component");
 		}
 
-		Mathf.Clamp(index, 0, rectChildren.Count);
+		index = Mathf.Clamp(index, 0, rectChildren.Count);
 		
 		m_RectChildren.Insert(index, rect);
 		
