@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using System;
 using LuaInterface;
 
@@ -8,7 +9,7 @@ using LuaInterface;
 /// A list cell holding its 1-based index, or -1 before it is placed, and a click event that passes
 /// an int.
 /// </summary>
-public class TableViewCell : MonoBehaviour
+public class TableViewCell : MonoBehaviour, IPointerClickHandler
 {
 	[SerializeField]
 	int m_Index = -1;
@@ -40,6 +41,11 @@ public class TableViewCell : MonoBehaviour
 		{
 			return m_Offest;
 		}
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		onClick.Invoke(m_Index);
 	}
 
 	[Serializable]

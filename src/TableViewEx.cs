@@ -400,6 +400,8 @@ public class TableViewEx : ScrollViewEx, ITableViewEvent
         {
             cell.gameObject.SetActive(true);
         }
+        cell.onClick.RemoveListener(tableCellTouched);
+        cell.onClick.AddListener(tableCellTouched);
         // Positions the cell for its row after it is active, using the same 1-based index.
         layoutGroup.SetCellsAlongAxis(cell, index);
         return cell;
