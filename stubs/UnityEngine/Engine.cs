@@ -56,6 +56,16 @@ namespace UnityEngine
             return done();
         }
 
+        /// <summary>Quits the player: every object is destroyed and no coroutine or timer is left.</summary>
+        public static void Quit()
+        {
+            foreach (GameObject go in GameObject.s_All.ToArray())
+                if (go.transform.parent == null) Object.DestroyImmediate(go);
+            s_Coroutines.Clear();
+            s_Timers.Clear();
+            s_ToDestroy.Clear();
+        }
+
         static List<Behaviour> Live()
         {
             var list = new List<Behaviour>();

@@ -1,0 +1,2 @@
+-- Runs first, before any other script: the globals every script may use.
+Global = {}
