@@ -61,6 +61,7 @@ public class AssetsCache : MonoBehaviour
             {
                 UnityEngine.Object asset = bundle.LoadAsset(assetPath);
                 _caches.Add(assetPath, asset);
+                CacheAsset(assetPath, asset);
             }
         }
     }

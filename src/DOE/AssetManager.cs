@@ -268,6 +268,7 @@ namespace DOE
 				if(!bundlesShortName.ContainsKey(p[0]))
 					bundlesShortName[p[0]] = bundleName;
 				fullAssetNameMap[assetName] = originalName;
+				fileMap[originalName] = assetName;
 			}
 		}
 

@@ -22,3 +22,17 @@ namespace UnityEngine
         public AndroidJavaClass(string className) : base(className) { }
     }
 }
+
+namespace UnityEngine
+{
+    public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
+
+    public static class Handheld
+    {
+        public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
+        {
+            Debug.Log("Handheld.PlayFullScreenMovie " + path + " " + controlMode);
+            return true;
+        }
+    }
+}

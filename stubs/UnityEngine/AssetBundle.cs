@@ -96,6 +96,9 @@ namespace UnityEngine
             Object asset = null;
             if (type == null || type.IsAssignableFrom(typeof(AssetBundleManifest)))
                 if (name.Equals("AssetBundleManifest", StringComparison.OrdinalIgnoreCase)) asset = new AssetBundleManifest(bytes);
+            // Asked for as a Sprite, an entry is a Sprite; as a GameObject, a prefab kept out of every scene.
+            if (type == typeof(Sprite)) asset = new Sprite();
+            else if (type == typeof(GameObject)) { var go = new GameObject(name, false); GameObject.s_All.Remove(go); go.m_Scene = null; asset = go; }
             if (asset == null && (type == null || type.IsAssignableFrom(typeof(TextAsset)))) asset = new TextAsset(bytes);
             if (asset != null) asset.name = name;
             return asset;
