@@ -8,6 +8,12 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        LayoutGroupExWrap.Register(L);
+        L.BeginModule("LayoutGroupEx");
+        LayoutGroupEx_AxisWrap.Register(L);
+        LayoutGroupEx_ConstraintWrap.Register(L);
+        LayoutGroupEx_CornerWrap.Register(L);
+        L.EndModule();
         L.BeginModule("DOE");
         DOE_PersistentFileUtilWrap.Register(L);
         DOE_PredefineUtilWrap.Register(L);
