@@ -8,7 +8,15 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        AssetsCacheWrap.Register(L);
         L.BeginModule("DOE");
+        DOE_TextFileWrap.Register(L);
+        DOE_ABTextFileWrap.Register(L);
+        DOE_HBaseFileWrap.Register(L);
+        DOE_VersionFileWrap.Register(L);
+        DOE_AssetFileWrap.Register(L);
+        DOE_HotFileWrap.Register(L);
+        DOE_AssetManagerWrap.Register(L);
         DOE_PersistentFileUtilWrap.Register(L);
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
@@ -16,6 +24,11 @@ public static class LuaBinder
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("gcloud_voice");
+        L.BeginModule("GCloudVoiceEngine");
+        gcloud_voice_GCloudVoiceEngine_NoticeMessageTypeWrap.Register(L);
+        L.EndModule();
         L.EndModule();
         L.EndModule();
     }

@@ -77,7 +77,7 @@ public static class Program
         bool ran = Engine.RunUntil(() => lines.Contains("Log: App/Main.lua started"), 100);
         for (int i = 0; i < 5; i++) Engine.RunFrame();
         GameObject app = AppManager.getMainObject();
-        if (app != null) Object.Destroy(app);
+        if (app != null) UnityEngine.Object.Destroy(app);
         Engine.RunFrame();
         bool destroyed = lines.Contains("Log: App.OnDestroy");
         bool logged = Directory.Exists(Path.Combine(Application.persistentDataPath, "Log", "DEBUG"));
