@@ -108,6 +108,7 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
+            if (!owner || !owner.gameObject.activeInHierarchy) return null;
             var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             s_Coroutines.Add(co);
