@@ -74,9 +74,8 @@ public class ScrollArrow : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the arrow at the end the offset has reached and shows it again when the offset moves
-    /// away: arrow one at the left (offset 0.15 or less) or the top, arrow two at the right (0.95 or
-    /// more) or the bottom.
+    /// Hides the arrow at an end the offset has reached and shows it otherwise: the one at the low end
+    /// (left, bottom) at 0.15 or less, the one at the high end (right, top) at 0.95 or more.
     /// </summary>
     public void UpdateArrowState( float offest )
     {
