@@ -21,6 +21,7 @@ public static class LuaBinder
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
+        DOE_ZlibCompresserWrap.Register(L);
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);

@@ -78,6 +78,9 @@ namespace LuaInterface
             set { state.CallHelper("set", this, key, value); }
         }
 
+        /// <summary>t[index], an array entry, read as the string indexer reads.</summary>
+        public object this[int key] { get { return state.CallHelper("get", this, key)[0]; } }
+
         /// <summary>t[name] if it is a function, else null.</summary>
         public LuaFunction GetLuaFunction(string name) { return As<LuaFunction>(this[name]); }
 
