@@ -48,6 +48,7 @@ public class ToLuaCollider:MonoBehaviour {
         // Table goes first so the handler receives it as self, with the other object second.
         function.Push(selfTable);
         function.Push(collision);
+        function.PCall();
         function.EndPCall();
         // Releases the reference taken by GetLuaFunction above.
         function.Dispose();
