@@ -9,6 +9,8 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
+        TieldCellsWrap.Register(L);
+        LandTiledMapWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
