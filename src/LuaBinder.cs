@@ -16,6 +16,8 @@ public static class LuaBinder
         LayoutGroupEx_ConstraintWrap.Register(L);
         LayoutGroupEx_CornerWrap.Register(L);
         L.EndModule();
+        TieldCellsWrap.Register(L);
+        LandTiledMapWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
@@ -28,6 +30,7 @@ public static class LuaBinder
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
+        DOE_ZlibCompresserWrap.Register(L);
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
