@@ -79,7 +79,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         }
         if (m_spriteGraphic != null)
         {
-            m_SpriteAsset = m_spriteGraphic.m_spriteAsset;
+            m_spriteGraphic.m_spriteAsset = m_SpriteAsset;
         }
     }
 
@@ -92,6 +92,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         m_Content = text;
         m_Content = WrapParser(m_Content);
         m_Content = LinkerParser(m_Content);
+        m_Content = UnderLineParser(m_Content);
         // Picture positions are only collected when both the sprite graphic and its renderer
         // exist; otherwise the list keeps whatever the previous parse left.
         if (m_spriteGraphic != null && m_spriteCanvasRenderer != null)
@@ -199,6 +200,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
 
             OnDealLinkerBoundsBox(toFill);
             OnDealLinkerUnderLine(toFill, settings);
+            OnDealUnderLine(toFill, settings);
         }
     }
     //处理超链接的可触碰区域盒子
