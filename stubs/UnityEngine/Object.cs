@@ -108,9 +108,9 @@ namespace UnityEngine
 
         // Copies what the engine would serialize: public and [SerializeField] fields of the game's
         // classes, every field of the engine's own; references inside the copied tree are remapped.
-        static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
+            for (Type t = from.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
             {
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -137,6 +137,13 @@ namespace UnityEngine
                 IList nl = (IList)Activator.CreateInstance(v.GetType());
                 foreach (object e in l) nl.Add(Remap(e, map));
                 return nl;
+            }
+            if (v != null && v.GetType().IsClass && v.GetType().IsSerializable && !(v is string) && !(v is Delegate))
+            {
+                // A serializable class (an event, a settings object) is copied, as the engine's serializer would.
+                object copy = Activator.CreateInstance(v.GetType(), true);
+                CopyFields(v, copy, map);
+                return copy;
             }
             return v;
         }
