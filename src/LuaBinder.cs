@@ -11,6 +11,7 @@ public static class LuaBinder
         AssetsCacheWrap.Register(L);
         TieldCellsWrap.Register(L);
         LandTiledMapWrap.Register(L);
+        UMengSDKWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);

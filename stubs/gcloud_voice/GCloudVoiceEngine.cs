@@ -2,8 +2,9 @@
 // (NEED_SETAPPINFO before SetAppInfo, NEED_INIT before Init); their completions are queued and raised on
 // the next Poll, on the thread that polls. The server is the local folder
 // <Application.temporaryCachePath>/VoiceServer/: an upload copies the file there as <fileId>, a download
-// copies it back out. There is no microphone and no speech service: recording writes an empty file and
-// speech to text completes with GV_ON_STT_FAILED and no text. Playing has no sound and ends on the next Poll.
+// copies it back out. There is no microphone and no speech service: recording writes an empty file (making
+// its folder) and speech to text completes with GV_ON_STT_FAILED and no text. Playing has no sound and ends
+// on the next Poll.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,7 +102,7 @@ namespace gcloud_voice
         public override int StartRecording(string filePath)
         {
             int code = Ready(filePath);
-            return code != 0 ? code : Run(() => File.WriteAllBytes(filePath, new byte[0]));
+            return code != 0 ? code : Run(() => { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath))); File.WriteAllBytes(filePath, new byte[0]); });
         }
 
         public override int StopRecording() { return Ready(); }
@@ -120,10 +121,11 @@ namespace gcloud_voice
             int code = Ready(fileId, downloadPath);
             if (code != 0) return code;
             string source = Path.Combine(ServerPath, fileId);
-            if (!File.Exists(source))
-                return Run(() => { }, () => OnDownloadRecordFileComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_ERROR, downloadPath, fileId));
-            return Run(() => File.Copy(source, downloadPath, true),
-                () => OnDownloadRecordFileComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_DONE, downloadPath, fileId));
+            if (File.Exists(source))
+                return Run(() => File.Copy(source, downloadPath, true),
+                    () => OnDownloadRecordFileComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_DONE, downloadPath, fileId));
+            m_Done.Enqueue(() => OnDownloadRecordFileComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_ERROR, downloadPath, fileId));
+            return 0;
         }
 
         /// <summary>A new play replaces the one playing; a stopped or replaced play raises no completion.</summary>
