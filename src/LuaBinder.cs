@@ -9,6 +9,13 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
+        HandlerEventWrap.Register(L);
+        LayoutGroupExWrap.Register(L);
+        L.BeginModule("LayoutGroupEx");
+        LayoutGroupEx_AxisWrap.Register(L);
+        LayoutGroupEx_ConstraintWrap.Register(L);
+        LayoutGroupEx_CornerWrap.Register(L);
+        L.EndModule();
         TieldCellsWrap.Register(L);
         LandTiledMapWrap.Register(L);
         UMengSDKWrap.Register(L);

@@ -74,7 +74,8 @@ public class ScrollArrow : MonoBehaviour
     }
 
     /// <summary>
-    /// Only vertical direction changes visibility; in horizontal mode the arrows stay as they are.
+    /// Hides the arrow at an end the offset has reached and shows it otherwise: the one at the low end
+    /// (left, bottom) at 0.15 or less, the one at the high end (right, top) at 0.95 or more.
     /// </summary>
     public void UpdateArrowState( float offest )
     {
@@ -85,6 +86,8 @@ public class ScrollArrow : MonoBehaviour
 
         if ( m_Direction == LayoutRule.Direction.Horizontal )
         {
+            m_Arrow_one.gameObject.SetActive( offest > 0.15 );
+            m_Arrow_two.gameObject.SetActive( offest < 0.95 );
         }
         else if(m_Direction == LayoutRule.Direction.Vertical)
         {
