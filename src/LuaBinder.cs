@@ -18,6 +18,7 @@ public static class LuaBinder
         L.EndModule();
         TieldCellsWrap.Register(L);
         LandTiledMapWrap.Register(L);
+        UMengSDKWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
