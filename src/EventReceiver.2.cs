@@ -4,7 +4,7 @@ using LuaInterface;
 
 [AddComponentMenu("NGUI/Event/EventReceiver")]
 [System.Reflection.Obfuscation(Exclude = true)]
-public class EventReceiver : UnityEngine.EventSystems.EventTrigger
+public partial class EventReceiver : UnityEngine.EventSystems.EventTrigger
 {
 
     #region LUA

@@ -7,24 +7,7 @@ using LuaInterface;
 /// Forwards each EventSystem callback to an optional Lua function, passing the event data as the
 /// only argument.
 /// </summary>
-public class EventReceiver : EventTrigger {
-	public LuaFunction OnBeginDragEvent;
-	public LuaFunction OnCancelEvent;
-	public LuaFunction OnDeselectEvent;
-	public LuaFunction OnDragEvent;
-	public LuaFunction OnDropEvent;
-	public LuaFunction OnEndDragEvent;
-	public LuaFunction OnInitializePotentialDragEvent;
-	public LuaFunction OnMoveEvent;
-	public LuaFunction OnPointerClickEvent;
-	public LuaFunction OnPointerDownEvent;
-	public LuaFunction OnPointerEnterEvent;
-	public LuaFunction OnPointerExitEvent;
-	public LuaFunction OnPointerUpEvent;
-	public LuaFunction OnScrollEvent;
-	public LuaFunction OnSelectEvent;
-	public LuaFunction OnSubmitEvent;
-	public LuaFunction OnUpdateSelectedEvent;
+public partial class EventReceiver : EventTrigger {
 
 	/// <summary>
 	/// Releases the Lua references held by this component; nulled so later events are skipped.

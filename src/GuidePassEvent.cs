@@ -7,7 +7,7 @@ using LuaInterface;
 /// Forwards drag and click input to script callbacks and passes clicks and presses on to every
 /// element under the pointer.
 /// </summary>
-public class GuidePassEvent : MonoBehaviour, ICanvasRaycastFilter
+public class GuidePassEvent : MonoBehaviour, ICanvasRaycastFilter, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
 {
 
     public LuaFunction OnBeginDragEvent, OnDragEvent, OnEndDragEvent, OnPointerClickEvent, OnPointerUpEvent, OnCanvasRaycastFilterEvent;

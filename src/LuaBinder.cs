@@ -10,6 +10,14 @@ public static class LuaBinder
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
         HandlerEventWrap.Register(L);
+        EventReceiverWrap.Register(L);
+        GuidePassEventWrap.Register(L);
+        LotteryCardDragManagerWrap.Register(L);
+        ScrollViewPassEventWrap.Register(L);
+        UIDropEventWrap.Register(L);
+        UIEventsTriggerWrap.Register(L);
+        UIPassEventWrap.Register(L);
+        UIScreenClickEventWrap.Register(L);
         LayoutGroupExWrap.Register(L);
         L.BeginModule("LayoutGroupEx");
         LayoutGroupEx_AxisWrap.Register(L);

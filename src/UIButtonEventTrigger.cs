@@ -99,7 +99,7 @@ public class UIButtonEventTrigger : EventTrigger
         }
     }
 
-    public void OnEndDrag(PointerEventData eventData)
+    public override void OnEndDrag(PointerEventData eventData)
     {
         if (!handlers.ContainsKey(TouchEventMode.END_DRAG)) return;
         LuaFunction func = handlers[TouchEventMode.END_DRAG];
@@ -113,7 +113,7 @@ public class UIButtonEventTrigger : EventTrigger
         }
     }
 
-    public void OnDrop(PointerEventData eventData)
+    public override void OnDrop(PointerEventData eventData)
     {
         if (!handlers.ContainsKey(TouchEventMode.DROP)) return;
         LuaFunction func = handlers[TouchEventMode.DROP];
@@ -128,7 +128,7 @@ public class UIButtonEventTrigger : EventTrigger
     }
 
 
-    public void OnDrag(PointerEventData eventData)
+    public override void OnDrag(PointerEventData eventData)
     {
         if (!handlers.ContainsKey(TouchEventMode.DRAG)) return;
         LuaFunction func = handlers[TouchEventMode.DRAG];
@@ -150,9 +150,9 @@ public class UIButtonEventTrigger : EventTrigger
     {
         luafunction = func;
 
-		// Levels at or above PointerClick register only pointer events; drag events are registered
-		// only in the range from Drag up to PointerClick.
-		if(fitter >= TouchEventFitter.PointerClick)
+		// Every level registers the pointer events (CLICK's taps are presses and releases); only
+		// ALL adds the drag events.
+		if(fitter >= TouchEventFitter.CLICK)
 		{
 			// Dictionary.Add throws on a duplicate key, so a second call with the same kind of
 			// events fails unless Clear runs first.
@@ -161,7 +161,7 @@ public class UIButtonEventTrigger : EventTrigger
 			handlers.Add(TouchEventMode.POINTER_DOWN, luafunction);
 			handlers.Add(TouchEventMode.POINTER_UP, luafunction);
 		}
-		else if(fitter >= TouchEventFitter.Drag)
+		if(fitter >= TouchEventFitter.ALL)
 		{
 	        handlers.Add(TouchEventMode.BEGIN_DRAG, luafunction);
 	        handlers.Add(TouchEventMode.END_DRAG, luafunction);
