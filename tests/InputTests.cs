@@ -127,4 +127,161 @@ public class InputTests
         Assert.Same(d, Lua("G.click"));
         Assert.Same(d, Lua("G.button"));
     }
+
+    [Fact]
+    public void J34_ScrollViewPassEventPassesDragBeneathAndClickToLua()
+    {
+        Setup("S = {} function S.set(s) s.OnPointerClickEvent = function(d) S.click = d end end");
+        GameObject view = Ui("view", 0, 0, 500, 500);
+        RectTransform content = new GameObject("content").AddComponent<RectTransform>();
+        content.SetParent(view.transform, false);
+        content.anchorMin = content.anchorMax = content.pivot = Vector2.zero;
+        content.sizeDelta = new Vector2(1000, 1000);
+        view.AddComponent<ScrollRect>().content = content;
+        ScrollViewPassEvent pass = Ui("pass", 0, 0, 500, 500).AddComponent<ScrollViewPassEvent>();
+        lua.GetFunction("S.set").Call(pass);
+
+        PointerEventData d = At(300, 300);
+        Send(d, ExecuteEvents.beginDragHandler);
+        Send(At(250, 200, d), ExecuteEvents.dragHandler);
+        Send(d, ExecuteEvents.endDragHandler);
+        Assert.Equal(-50, content.anchoredPosition.x, 3);
+        Assert.Equal(-100, content.anchoredPosition.y, 3);
+        Click(d);
+        Assert.Same(d, Lua("S.click"));
+    }
+
+    [Fact]
+    public void J35_UIPassEventCallsLuaAndPassesClickWhileIsPass()
+    {
+        Setup(@"P = {n = 0} function P.set(p, r) P.p = p
+            p.OnPointerClickEvent = function(d) P.click = d end
+            p.OnBeginDragEvent = function(mode, d) P.drag = mode end
+            r.OnPointerClickEvent = function(d) P.n = P.n + 1 end end");
+        EventReceiver under = Ui("under", 0, 0).AddComponent<EventReceiver>();
+        lua.GetFunction("P.set").Call(Ui("pass", 0, 0).AddComponent<UIPassEvent>(), under);
+        PointerEventData d = At(50, 50);
+        Click(d);
+        Send(d, ExecuteEvents.beginDragHandler);
+        Assert.Same(d, Lua("P.click"));
+        Assert.Equal((double)TouchEventMode.BEGIN_DRAG, Lua("P.drag"));
+        Assert.Equal(1.0, Lua("P.n"));
+        lua.DoString("P.p.isPass = false");
+        Click(d);
+        Assert.Equal(1.0, Lua("P.n"));
+    }
+
+    [Fact]
+    public void J35_UIDropEventTargetSeesTheDrop()
+    {
+        Setup($@"D = {{}} function D.set(a, b)
+            a:RegisterHandler(function(mode, d) a.isRaycastLocationValid = mode ~= {TouchEventMode.BEGIN_DRAG} end)
+            b:RegisterHandler(function(mode, d) if mode == {TouchEventMode.DROP} then D.drop = d end end) end");
+        UIDropEvent b = Ui("b", 0, 0, 200).AddComponent<UIDropEvent>(), a = Ui("a", 150, 0).AddComponent<UIDropEvent>();
+        lua.GetFunction("D.set").Call(a, b);
+        PointerEventData d = At(160, 50);
+        Assert.Same(a.gameObject, d.pointerCurrentRaycast.gameObject);
+        d.pointerDrag = a.gameObject;
+        Send(d, ExecuteEvents.beginDragHandler);
+        ExecuteEvents.Execute(d.pointerDrag, At(170, 50, d), ExecuteEvents.dragHandler);
+        Send(d, ExecuteEvents.dropHandler);
+        ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.endDragHandler);
+        Assert.Same(d, Lua("D.drop"));
+        Assert.True(a.isRaycastLocationValid);
+    }
+
+    [Fact]
+    public void J35_UIEventsTriggerServesRegisteredChildren()
+    {
+        Setup(@"E = {log = {}} function E.f(name) return function(mode, d) E.log[#E.log + 1] = name .. mode end end
+            function E.set(t, c1, c2, c3) E.t = t E.c1 = c1
+            t:Register(c1, 1, E.f('a')) t:Register(c2, 0, E.f('b'))
+            E.added = UIEventsTrigger.AddButtonClick(c3, 0, E.f('c'))
+            E.outside = t:bindButtonClick(c3, 0, E.f('x')) end");
+        GameObject panel = Ui("panel", 0, 0, 1000);
+        GameObject c1 = Ui("c1", 0, 0, 100, 100, panel.transform), c2 = Ui("c2", 200, 0, 100, 100, panel.transform), c3 = Ui("c3", 0, 500);
+        lua.GetFunction("E.set").Call(panel.AddComponent<UIEventsTrigger>(), c1, c2, c3);
+        Click(At(50, 50));
+        Click(At(250, 50));
+        Click(At(50, 550));
+        lua.DoString("E.t:Remove(E.c1)");
+        Click(At(50, 50));
+        Assert.Equal("a0,a1,a9,b9,c9", Lua("table.concat(E.log, ',')"));
+        Assert.Equal(true, Lua("E.added"));
+        Assert.Equal(false, Lua("E.outside"));
+    }
+
+    [Fact]
+    public void J35_UIScreenClickEventCallsLuaOnTapAndEscape()
+    {
+        Setup("C = {tap = 0, esc = 0} function C.set(c) c.OnScreenClickEvent = function() C.tap = C.tap + 1 end c.OnEscapeClickEvent = function() C.esc = C.esc + 1 end end");
+        lua.GetFunction("C.set").Call(new GameObject("screen").AddComponent<UIScreenClickEvent>());
+        Engine.RunFrame();
+        Input.PressKey(KeyCode.Mouse0);
+        Engine.RunFrame();
+        Engine.RunFrame();
+        Input.PressKey(KeyCode.Escape);
+        Engine.RunFrame();
+        Assert.Equal(1.0, Lua("C.tap"));
+        Assert.Equal(1.0, Lua("C.esc"));
+    }
+
+    [Fact]
+    public void J36_LotteryCardDragMovesCardsOneSlotAndResets()
+    {
+        Setup("L = {ends = 0} LotteryCardDragManager.DragEndCallLuaFunction = function() L.ends = L.ends + 1 end");
+        var cards = new GameObject("cards");
+        var names = new List<string>();
+        for (int i = 11; i >= 1; i--) names.Add("emptyNode" + i);
+        for (int i = 1; i <= 10; i++) names.Add("cardNode" + i);
+        for (int i = 0; i < names.Count; i++)
+        {
+            var card = new GameObject(names[i]);
+            card.transform.SetParent(cards.transform);
+            card.transform.localPosition = new Vector3(i * 100, 0, 0);
+        }
+        LotteryCardDragManager manager = cards.AddComponent<LotteryCardDragManager>();
+        Ui("area", 0, 0, 1000, 1000).AddComponent<LotteryCardDrag>().manager = manager;
+        Engine.RunFrame();
+
+        PointerEventData d = At(500, 500);
+        Send(d, ExecuteEvents.pointerDownHandler);
+        Send(At(400, 500, d), ExecuteEvents.dragHandler);
+        Send(d, ExecuteEvents.pointerUpHandler);
+        Assert.True(Engine.RunUntil(() => (double)Lua("L.ends") == 1, 30));
+        Assert.Equal(2000, cards.transform.Find("emptyNode11").localPosition.x);
+        Assert.Equal(0, cards.transform.Find("emptyNode10").localPosition.x);
+        Assert.Equal(2.0, Lua("LotteryCardDragManager.curSelectCardIndex"));
+
+        lua.DoString("LotteryCardDragManager.mcResetCardPosition()");
+        Assert.True(Engine.RunUntil(() => (double)Lua("L.ends") == 2, 30));
+        for (int i = 0; i < names.Count; i++)
+            Assert.Equal(i * 100, cards.transform.Find(names[i]).localPosition.x);
+        Assert.Equal(1, LotteryCardDragManager.curSelectCardIndex);
+    }
+
+    [Fact]
+    public void J37_AnimatorEventReachesListenerAndHitFlashesForAFifthOfASecond()
+    {
+        TestHost.NewPlayer();
+        var go = new GameObject("unit");
+        AnimatorEventReceiver receiver = go.AddComponent<AnimatorEventReceiver>();
+        AnimatorEventObject got = null;
+        receiver.listener = o => got = o;
+        for (int i = 0; i < 4; i++) receiver.createAnimatorEventObject();
+        go.SendMessage("onAnimatorEvent", "3:0.5");
+        Assert.Equal(3, got.storeId);
+        Assert.Equal(0.5f, got.stageId);
+
+        var skin = new GameObject("skin");
+        skin.transform.SetParent(go.transform);
+        var flash = new Material();
+        skin.AddComponent<SkinnedMeshRenderer>().materials = new[] { new Material(), flash };
+        go.AddComponent<Hit>();
+        go.SendMessage("doHit");
+        Assert.Equal(1, flash.GetFloat("_IsHit"));
+        float start = Time.time;
+        Assert.True(Engine.RunUntil(() => flash.GetFloat("_IsHit") == 0, 20));
+        Assert.InRange(Time.time - start, 0.19f, 0.25f);
+    }
 }

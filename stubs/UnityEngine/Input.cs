@@ -1,10 +1,10 @@
 // Stand-in for the engine's key and mouse input (Input, KeyCode). The host presses a key (KeyCode.Mouse0
-// for a tap or left click) with PressKey; it is down during the next frame Engine.RunFrame runs.
+// for a tap or left click, mouse button 0) with PressKey; it is down during the next frame Engine.RunFrame runs.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, A, D, W, Escape, Mouse0, Mouse1, Mouse2 }
+    public enum KeyCode { None, A, D, W, Escape, Mouse0 }
 
     public static partial class Input
     {
