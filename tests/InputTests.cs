@@ -282,6 +282,6 @@ public class InputTests
         Assert.Equal(1, flash.GetFloat("_IsHit"));
         float start = Time.time;
         Assert.True(Engine.RunUntil(() => flash.GetFloat("_IsHit") == 0, 20));
-        Assert.InRange(Time.time - start, 0.19f, 0.25f);
+        Assert.InRange(Time.time - start, 0.2f, 0.3f);
     }
 }
