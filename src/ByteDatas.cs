@@ -37,7 +37,7 @@ public class ByteDatas
 
     public byte[] GetBytes()
     {
-        return (byte[])bytes.Clone();
+        return bytes;
     }
 
     /// <summary>

@@ -9,6 +9,9 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
+        ByteDataWrap.Register(L);
+        ByteDatasWrap.Register(L);
+        ByteDatasListWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
@@ -21,6 +24,9 @@ public static class LuaBinder
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("IO");
+        IO_VarintStreamWrap.Register(L);
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
