@@ -12,6 +12,15 @@ public static class LuaBinder
         ByteDataWrap.Register(L);
         ByteDatasWrap.Register(L);
         ByteDatasListWrap.Register(L);
+        HandlerEventWrap.Register(L);
+        LayoutGroupExWrap.Register(L);
+        L.BeginModule("LayoutGroupEx");
+        LayoutGroupEx_AxisWrap.Register(L);
+        LayoutGroupEx_ConstraintWrap.Register(L);
+        LayoutGroupEx_CornerWrap.Register(L);
+        L.EndModule();
+        TieldCellsWrap.Register(L);
+        LandTiledMapWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
@@ -24,6 +33,7 @@ public static class LuaBinder
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
+        DOE_ZlibCompresserWrap.Register(L);
         L.EndModule();
         L.BeginModule("IO");
         IO_VarintStreamWrap.Register(L);

@@ -50,7 +50,7 @@ p(s:readVarint64() == 9007199254740993, s:readVarint64() == -9007199254740993, s
     }
 
     [Fact]
-    public void WordNodeFindsWordsAndFilterSetKeepsBits()
+    public void WordNodeFilterSetAndHandlerEventCodesFromLua()
     {
         var root = new WordNode(0, false);
         foreach (string w in new[] { "abc", "ab", "abd" })
@@ -70,5 +70,13 @@ p(s:readVarint64() == 9007199254740993, s:readVarint64() == -9007199254740993, s
         Assert.False(set.contains(100));
         Assert.True(set.contains(101) && set.contains(65535));
         Assert.False(set.contains(36));
+
+        var L = TestHost.Lua();
+        try
+        {
+            Assert.Equal("0 4 6 9", Run(L, "p(HandlerEvent.SCROLLVIEW_BEGIN_DRAG, HandlerEvent.TABLEVIEW_TOUCHED, HandlerEvent.TABLEVIEW_CELL_RECYCLE) HandlerEvent.SCROLLVIEW_DROP = 9.7 p(HandlerEvent.SCROLLVIEW_DROP)"));
+            Assert.Equal(9, HandlerEvent.SCROLLVIEW_DROP);
+        }
+        finally { HandlerEvent.SCROLLVIEW_DROP = 1; }
     }
 }
