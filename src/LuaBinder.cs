@@ -9,6 +9,9 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
+        ByteDataWrap.Register(L);
+        ByteDatasWrap.Register(L);
+        ByteDatasListWrap.Register(L);
         HandlerEventWrap.Register(L);
         EventReceiverWrap.Register(L);
         GuidePassEventWrap.Register(L);
@@ -40,6 +43,9 @@ public static class LuaBinder
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
         DOE_ZlibCompresserWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("IO");
+        IO_VarintStreamWrap.Register(L);
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
