@@ -9,6 +9,7 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
+        WebDownloaderWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);

@@ -79,6 +79,11 @@ public class URLDownloader
     int _recvCount;
     int _lastRecv;
 
+    // For callers that follow the download (WebDownloader): the percentage as kept above, and
+    // whether it still runs (until a timeout, error or success has shut it down).
+    public int percent { get { return _percent; } }
+    public bool isRunning { get { return _scheHandle != 0; } }
+
 	// 设置下载url,保存路径，保存名字
     public void setDownloadInfo(string url, string savePath, string saveName, bool bContinus)
     {
@@ -102,7 +107,7 @@ public class URLDownloader
 
         /* Create new thread to process url downloading */
         Thread thread = new Thread(_download);
-        thread.Start(this);
+        thread.Start();
         Action<float> update_fn = delegate(float t)
         {
             this.update(t);
@@ -197,6 +202,7 @@ public class URLDownloader
     void _shuntDown()
     {
         AppManager.scheduler.removeSchedule(_scheHandle);
+        _scheHandle = 0;
         // Drops any queued messages, so nothing else is handled after a timeout, error or success.
         _cleanMessage();
     }

@@ -90,14 +90,14 @@ namespace DOE
 
 
         /// <summary>
-        /// Moves failed downers back to the active list and restarts the save thread.
+        /// Moves failed downers back to the wait list and restarts the save thread.
         /// CheckStartDown then starts a waiting one if a slot is free.
         /// </summary>
         public void OnRestartDown()
         {
-            for (int i = 0; i < _errorList.Count - 1; i++)
+            for (int i = 0; i < _errorList.Count; i++)
             {
-                _downList.Add(_errorList[i]);
+                _waitList.Add(_errorList[i]);
             }
 
             _errorList.Clear();

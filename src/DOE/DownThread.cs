@@ -175,9 +175,6 @@ namespace DOE
 			AppManager.scheduler.removeSchedule (_scheduler);
 			_isThreadEnd = true;
 
-			if (_thread != null)
-				_thread.Abort();
-
 			_thread = null;
 		}
 

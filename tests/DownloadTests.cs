@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using DOE;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class DownloadTests
+{
+    /// <summary>The test's own server on 127.0.0.1: files by path (404 for others), Range answered with 206.</summary>
+    sealed class Server : IDisposable
+    {
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        public readonly List<string> Ranges = new List<string>();
+        public readonly string Url;
+        readonly HttpListener _l = new HttpListener();
+
+        public Server()
+        {
+            var t = new TcpListener(IPAddress.Loopback, 0);
+            t.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port + "/";
+            t.Stop();
+            _l.Prefixes.Add(Url);
+            _l.Start();
+            Task.Run(Loop);
+        }
+
+        async Task Loop()
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = await _l.GetContextAsync(); } catch { return; }
+                await Task.Delay(20);
+                string path = c.Request.Url.AbsolutePath.TrimStart('/'), range = c.Request.Headers["Range"];
+                byte[] body;
+                lock (Files) { Files.TryGetValue(path, out body); if (range != null) Ranges.Add(path + " " + range); }
+                if (body == null) c.Response.StatusCode = 404;
+                else
+                {
+                    int from = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
+                    if (range != null) c.Response.StatusCode = 206;
+                    c.Response.ContentLength64 = body.Length - from;
+                    c.Response.OutputStream.Write(body, from, body.Length - from);
+                }
+                c.Response.Close();
+            }
+        }
+
+        public void Put(string path, byte[] body) { lock (Files) Files[path] = body; }
+        public void Text(string path, string text) { Put(path, new LZ4Sharp.LZ4Compressor64().Compress(Encoding.UTF8.GetBytes(text))); }
+        public void Dispose() { _l.Close(); }
+    }
+
+    static LuaInterface.LuaState Start(Dictionary<string, string> packaged)
+    {
+        var lua = TestHost.Lua();
+        AppManager.scheduler = new GameObject("App").AddComponent<Scheduler>();
+        foreach (var p in packaged)
+            File.WriteAllText(Path.Combine(Application.dataPath, "Resources", "data", p.Key + ".txt"), p.Value);
+        return lua;
+    }
+
+    // Frames with a little real time between them, so the network and worker threads get on.
+    static bool Run(Func<bool> done) { return Engine.RunUntil(() => { Thread.Sleep(2); return done(); }, 3000); }
+
+    static byte[] Bytes(int n, int seed) { var b = new byte[n]; new Random(seed).NextBytes(b); return b; }
+
+    static string AB(string name) { return PersistentFileUtil.GetABName(name); }
+
+    [Fact]
+    public void VersionFileFromLuaFollowsTheVersionRule()
+    {
+        var lua = Start(new Dictionary<string, string> { { "version", "1.0.0:1" } });
+        var s = new Server();
+        s.Text("version.txt", "1.0.1:2");
+        lua.DoString(@"V = {}
+            function V.Check(url)
+                V.ok = nil
+                local cb = function(self, ok) self.ok = ok end
+                V.f = DOE.VersionFile.New('data/version', url, 'version.txt', cb, V)
+                V.f:StartLoadWWW(cb)
+            end");
+        Func<object[]> check = () =>
+        {
+            lua.GetFunction("V.Check").Call(s.Url);
+            Assert.True(Run(() => lua.DoString("return V.ok ~= nil")[0] is true));
+            return lua.DoString("return V.ok, V.f:isDown(), V.f.serverTxt");
+        };
+        Assert.Equal(new object[] { true, true, "1.0.1:2" }, check());
+        lua.DoString("V.f:DownFile()");
+        Assert.Equal("1.0.1:2", File.ReadAllText(AB("version.txt")));
+        Assert.Equal("1.0.1:2", lua.DoString("V.f:RefreshPersistent() return V.f.curTxt")[0]);
+        Assert.Equal(new object[] { false, false, "1.0.1:2" }, check());
+        s.Dispose();
+        Assert.Equal(new object[] { false, false, "" }, check());
+    }
+
+    [Fact]
+    public void HotFileAndAssetFileFromLuaListWhatToDownload()
+    {
+        var lua = Start(new Dictionary<string, string> { { "ablist", "a:b1.ab:Assets/x/a.png:1:0" } });
+        File.WriteAllText(AB("ablist.txt"), "b:b2.ab:Assets/x/b.png:1:0");
+        using var s = new Server();
+        s.Text("ablist.txt", "a:b1.ab:Assets/x/a.png:1:0\nb:b2.ab:Assets/x/b.png:1:0\nc:b3.ab:Assets/y/c.png:2:0\nd:b3.ab:Assets/y/d.png:2:0\ne:b4.ab:Assets/z/e.png:3:1");
+        lua.DoString(@"H = {}
+            function H.Check(url)
+                local hb = function(self, ok) self.hot = ok end
+                local ab = function(self, ok) self.asset = ok end
+                H.h = DOE.HotFile.New('data/ablist', url, 'ablist.txt', hb, H)
+                H.h:StartLoadWWW(hb)
+                H.a = DOE.AssetFile.New('data/ablist', url, 'ablist.txt', ab, H)
+                H.a:StartLoadWWW(ab)
+            end");
+        lua.GetFunction("H.Check").Call(s.Url);
+        Assert.True(Run(() => lua.DoString("return H.hot ~= nil and H.asset ~= nil")[0] is true));
+        object[] r = lua.DoString("return H.hot, H.asset, H.h, H.a");
+        Assert.Equal(new object[] { true, true }, r.Take(2));
+        HotFile hot = (HotFile)r[2];
+        AssetFile asset = (AssetFile)r[3];
+        Assert.Equal(new[] { "b1.ab", "b3.ab", "b4.ab" }, hot.bundleDownLists);
+        Assert.Equal(new[] { "c", "d" }, hot.downTextDic["b3.ab"].assetlist.Select(a => a.assetname));
+        Assert.Equal("Assets/y", hot.bundleDownDic["b3.ab"]);
+        Assert.Equal(new[] { "b3.ab", "AB", "Lua" }, asset.bundleDownLists);
+    }
+
+    [Fact]
+    public void DownQueuestSavesPacksAndRestartsTheFailedOne()
+    {
+        Start(new Dictionary<string, string> { { "ablist", "a:b0.ab:Assets/x/a.png:1:0" } });
+        using var s = new Server();
+        s.Text("ablist.txt", "p:b1.ab:Assets/p/p.png:4:0\nq:b2.ab:Assets/q/q.png:5:0");
+        byte[] b1 = Bytes(30000, 1), b2 = Bytes(9000, 2);
+        s.Put("AB/b1.ab", b1);
+        var hot = new HotFile("data/ablist", s.Url, "ablist.txt", null, null);
+        hot.StartLoadWWW(null);
+        Assert.True(Run(() => hot.downTextDic != null));
+        var q = new DownQueuest();
+        q.SetDownTxtName("ablist.txt");
+        var seen = new List<string>();
+        q.OnStartDown(s.Url, hot.bundleDownList, vo => seen.Add(vo.bundlename + " " + vo.state + " " + vo.queuevo.progress));
+        Assert.True(Run(() => seen.Contains("b2.ab -1 1") && seen.Contains("b1.ab 2 1")));
+        Assert.Contains("b1.ab 1 1", seen);
+        s.Put("AB/b2.ab", b2);
+        q.OnRestartDown();
+        Assert.True(Run(() => seen.Contains("b2.ab 2 2")));
+        Assert.Equal(2, seen.Count(l => l.Split(' ')[1] == "2"));
+        Assert.Equal(b1, File.ReadAllBytes(AB("b1.ab")));
+        Assert.Equal(b2, File.ReadAllBytes(AB("b2.ab")));
+        Assert.Equal(new[] { "p:b1.ab:Assets/p/p.png:4:1", "q:b2.ab:Assets/q/q.png:5:1" }, File.ReadAllLines(AB("ablist.txt")));
+        q.OnStopDown();
+    }
+
+    [Fact]
+    public void URLDownloaderFetchesAndResumesWithRange()
+    {
+        Start(new Dictionary<string, string>());
+        using var s = new Server();
+        byte[] data = Bytes(50000, 3);
+        s.Put("f.bin", data);
+        string dir = Application.persistentDataPath + "/";
+        File.WriteAllBytes(dir + "part.bin", data.Take(20000).ToArray());
+        foreach (string name in new[] { "whole.bin", "part.bin" })
+        {
+            var d = new URLDownloader();
+            d.setDownloadInfo(s.Url + "f.bin", dir, name, true);
+            d.launchDonwload();
+            Assert.True(Run(() => !d.isRunning));
+            Assert.Equal(data, File.ReadAllBytes(dir + name));
+        }
+        Assert.Contains("f.bin bytes=20000-", s.Ranges);
+    }
+
+    [Fact]
+    public void WebDownloaderFromLuaDownloadsAndChecksMd5()
+    {
+        var lua = Start(new Dictionary<string, string>());
+        using var s = new Server();
+        byte[] good = Bytes(25000, 4), bad = Bytes(3000, 5);
+        string n1 = Convert.ToHexString(MD5.HashData(good)).ToLower() + ".assetsbundle";
+        string n2 = Convert.ToHexString(MD5.HashData(good)) + "_v.assetsbundle";
+        s.Put(n1, good);
+        s.Put(n2, bad);
+        string dir = AB("") + "/";
+        lua.DoString(@"W = {}
+            function W.Go(url, path, a, b)
+                W.d = WebDownloader.New()
+                W.d:AddDwonloadTask(url .. a, path, a)
+                W.d:AddDwonloadTask(url .. b, path, b)
+                W.d:StartDwonload()
+            end");
+        lua.GetFunction("W.Go").Call(s.Url, dir, n1, n2);
+        var progress = new List<double>();
+        Assert.True(Run(() => { progress.Add((double)lua.DoString("return W.d.progrsss")[0]); return progress.Last() >= 1; }));
+        Assert.Contains(progress, p => p > 0 && p < 1);
+        Assert.Equal(bad, File.ReadAllBytes(dir + n2));
+        lua.DoString("W.d:CheckMd5()");
+        Assert.Equal(good, File.ReadAllBytes(dir + n1));
+        Assert.False(File.Exists(dir + n2));
+    }
+}
