@@ -10,6 +10,8 @@ public static class LuaBinder
         L.BeginModule(null);
         AssetsCacheWrap.Register(L);
         WebDownloaderWrap.Register(L);
+        TieldCellsWrap.Register(L);
+        LandTiledMapWrap.Register(L);
         L.BeginModule("DOE");
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
@@ -22,6 +24,7 @@ public static class LuaBinder
         DOE_PredefineUtilWrap.Register(L);
         DOE_QueueVOWrap.Register(L);
         DOE_StreamingFileUtilWrap.Register(L);
+        DOE_ZlibCompresserWrap.Register(L);
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
