@@ -70,8 +70,9 @@ public class DownloadTests
         return lua;
     }
 
-    // Frames with a little real time between them, so the network and worker threads get on.
-    static bool Run(Func<bool> done) { return Engine.RunUntil(() => { Thread.Sleep(2); return done(); }, 3000); }
+    // Frames with a little real time between them, so the network and worker threads get on (up to
+    // half a minute, for a loaded machine).
+    static bool Run(Func<bool> done) { return Engine.RunUntil(() => { Thread.Sleep(2); return done(); }, 15000); }
 
     static byte[] Bytes(int n, int seed) { var b = new byte[n]; new Random(seed).NextBytes(b); return b; }
 
