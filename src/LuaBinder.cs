@@ -27,6 +27,7 @@ public static class LuaBinder
         LayoutGroupEx_ConstraintWrap.Register(L);
         LayoutGroupEx_CornerWrap.Register(L);
         L.EndModule();
+        WebDownloaderWrap.Register(L);
         TieldCellsWrap.Register(L);
         LandTiledMapWrap.Register(L);
         UMengSDKWrap.Register(L);
