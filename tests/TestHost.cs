@@ -16,6 +16,11 @@ public static class TestHost
 {
     public static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
+    static TestHost()
+    {
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (Directory.Exists(Root)) Directory.Delete(Root, true); };
+    }
+
     /// <summary>
     /// Quits what the last test left, lays the data folders anew with the Lua folder (and the extra
     /// scripts, name to text) packed into the script bundle, and opens an empty scene "test".
