@@ -98,7 +98,7 @@ namespace UnityEngine
                 if (name.Equals("AssetBundleManifest", StringComparison.OrdinalIgnoreCase)) asset = new AssetBundleManifest(bytes);
             // Asked for as a Sprite, an entry is a Sprite; as a GameObject, a prefab kept out of every scene.
             if (type == typeof(Sprite)) asset = new Sprite();
-            else if (type == typeof(GameObject)) { var go = new GameObject(name, false); GameObject.s_All.Remove(go); go.m_Scene = null; asset = go; }
+            else if (type == typeof(GameObject)) { var go = new GameObject(name); GameObject.s_All.Remove(go); go.m_Scene = null; asset = go; }
             if (asset == null && (type == null || type.IsAssignableFrom(typeof(TextAsset)))) asset = new TextAsset(bytes);
             if (asset != null) asset.name = name;
             return asset;
@@ -134,8 +134,6 @@ namespace UnityEngine
             foreach (string d in deps)
                 if (!all.Contains(d)) { all.Add(d); Collect(d, all); }
         }
-
-        public string[] GetAllAssetBundles() { return new List<string>(m_Deps.Keys).ToArray(); }
     }
 
     public class AssetBundleCreateRequest : AsyncOperation

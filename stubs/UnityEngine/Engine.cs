@@ -118,12 +118,6 @@ namespace UnityEngine
 
         internal static void StopCoroutine(Coroutine co) { if (co != null) co.done = true; s_Coroutines.Remove(co); }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine co in s_Coroutines.ToArray())
-                if (co.owner == (object)owner) StopCoroutine(co);
-        }
-
         internal static void Invoke(MonoBehaviour owner, string method, float delay)
         {
             s_Timers.Add(new Timer { owner = owner, method = method, time = Time.time + delay });
@@ -151,7 +145,7 @@ namespace UnityEngine
             object w = co.wait;
             if (w is WaitForEndOfFrame) return s_EndOfFrame;
             if (s_EndOfFrame) return false;
-            if (w is WaitForSeconds ws) return Time.time >= co.resumeTime;
+            if (w is WaitForSeconds) return Time.time >= co.resumeTime;
             if (w is CustomYieldInstruction cy) return !cy.keepWaiting;
             if (w is AsyncOperation ao) return ao.isDone;
             if (w is Coroutine other) return other.done;

@@ -16,8 +16,6 @@ namespace UnityEngine
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
-        public int GetInstanceID() { return m_Id; }
-
         static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.m_Destroyed; }
 
         public static bool operator ==(Object a, Object b)
@@ -88,7 +86,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(src.name, false);
+            var copy = new GameObject(src.name);
             copy.m_ActiveSelf = src.m_ActiveSelf;
             map[src] = copy;
             foreach (Component c in src.m_Components)
@@ -148,16 +146,6 @@ namespace UnityEngine
             return v;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject go in GameObject.s_All)
-            {
-                if (!go.activeInHierarchy) continue;
-                T c = go.GetComponent(typeof(T)) as T;
-                if (c != null) return c;
-            }
-            return null;
-        }
     }
 
     public class ScriptableObject : Object
