@@ -5,8 +5,9 @@ using LuaInterface;
 
 /// <summary>
 /// One trigger serves the objects registered under it: an event that reaches it goes, with its
-/// TouchEventMode code, to the function of the nearest registered object at or above the one under
-/// the pointer, if that object's fitter takes it. CLICK takes clicks only, WITHOUT_DRAG adds
+/// TouchEventMode code, to the function of the nearest registered object at or above the one it
+/// concerns (the entered one for enter and exit, the pressed one for the rest), if that object's
+/// fitter takes it. CLICK takes clicks only, WITHOUT_DRAG adds
 /// enter, exit, down and up (a release after leaving is CANCEL), ALL adds the drags.
 /// </summary>
 public class UIEventsTrigger : EventTrigger
@@ -20,13 +21,13 @@ public class UIEventsTrigger : EventTrigger
     public override void OnPointerEnter(PointerEventData eventData)
     {
         isExit = false;
-        Send(TouchEventFitter.WITHOUT_DRAG, TouchEventMode.POINTER_ENTER, eventData);
+        Send(TouchEventFitter.WITHOUT_DRAG, TouchEventMode.POINTER_ENTER, eventData, true);
     }
 
     public override void OnPointerExit(PointerEventData eventData)
     {
         isExit = true;
-        Send(TouchEventFitter.WITHOUT_DRAG, TouchEventMode.POINTER_EXIT, eventData);
+        Send(TouchEventFitter.WITHOUT_DRAG, TouchEventMode.POINTER_EXIT, eventData, true);
     }
 
     public override void OnPointerUp(PointerEventData eventData) { Send(TouchEventFitter.WITHOUT_DRAG, isExit ? TouchEventMode.CANCEL : TouchEventMode.POINTER_UP, eventData); }
@@ -34,9 +35,9 @@ public class UIEventsTrigger : EventTrigger
     public override void OnBeginDrag(PointerEventData eventData) { Send(TouchEventFitter.ALL, TouchEventMode.BEGIN_DRAG, eventData); }
     public override void OnDrag(PointerEventData eventData) { Send(TouchEventFitter.ALL, TouchEventMode.DRAG, eventData); }
 
-    void Send(TouchEventFitter least, int mode, PointerEventData eventData)
+    void Send(TouchEventFitter least, int mode, PointerEventData eventData, bool entered = false)
     {
-        GameObject hit = eventData.pointerCurrentRaycast.gameObject;
+        GameObject hit = entered ? eventData.pointerEnter : eventData.pointerPressRaycast.gameObject;
         for (Transform t = hit != null ? hit.transform : null; t != null; t = t.parent)
         {
             KeyValuePair<TouchEventFitter, LuaFunction> entry;

@@ -51,11 +51,58 @@ public class InputTests
         ExecuteEvents.ExecuteHierarchy(d.pointerCurrentRaycast.gameObject, d, f);
     }
 
+    static List<GameObject> Up(GameObject go)
+    {
+        var list = new List<GameObject>();
+        for (Transform t = go == null ? null : go.transform; t != null; t = t.parent) list.Add(t.gameObject);
+        return list;
+    }
+
+    /// <summary>As the input module moves the pointer: exit to what it left and enter to what it reached, short
+    /// of their common parents, then begin-drag (once) and drag to the pressed drag handler.</summary>
+    static PointerEventData Move(PointerEventData d, float x, float y)
+    {
+        At(x, y, d);
+        List<GameObject> left = Up(d.pointerEnter), reached = Up(d.pointerCurrentRaycast.gameObject);
+        foreach (GameObject g in left) if (!reached.Contains(g)) ExecuteEvents.Execute(g, d, ExecuteEvents.pointerExitHandler);
+        d.pointerEnter = d.pointerCurrentRaycast.gameObject;
+        foreach (GameObject g in reached) if (!left.Contains(g)) ExecuteEvents.Execute(g, d, ExecuteEvents.pointerEnterHandler);
+        if (d.pointerDrag == null) return d;
+        if (!d.dragging) ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.beginDragHandler);
+        d.dragging = true;
+        ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.dragHandler);
+        return d;
+    }
+
+    /// <summary>As the input module presses: down up from the hit, which sets the pressed object and the drag handler.</summary>
+    static void Press(PointerEventData d)
+    {
+        GameObject hit = d.pointerCurrentRaycast.gameObject;
+        d.pointerPressRaycast = d.pointerCurrentRaycast;
+        d.pointerPress = ExecuteEvents.ExecuteHierarchy(hit, d, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit);
+        d.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(hit);
+    }
+
+    /// <summary>As the input module releases: up to the pressed object, click if it is still under the pointer, drop and end-drag.</summary>
+    static void Release(PointerEventData d)
+    {
+        GameObject hit = d.pointerCurrentRaycast.gameObject;
+        ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerUpHandler);
+        if (d.pointerPress != null && d.pointerPress == ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit))
+            ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerClickHandler);
+        if (d.dragging)
+        {
+            ExecuteEvents.ExecuteHierarchy(hit, d, ExecuteEvents.dropHandler);
+            ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.endDragHandler);
+        }
+        d.pointerPress = d.pointerDrag = null;
+        d.dragging = false;
+    }
+
     static void Click(PointerEventData d)
     {
-        Send(d, ExecuteEvents.pointerDownHandler);
-        Send(d, ExecuteEvents.pointerUpHandler);
-        Send(d, ExecuteEvents.pointerClickHandler);
+        Press(d);
+        Release(d);
     }
 
     object Lua(string expr) { return lua.DoString("return " + expr)[0]; }
@@ -195,8 +242,8 @@ public class InputTests
     {
         Setup(@"E = {log = {}} function E.f(name) return function(mode, d) E.log[#E.log + 1] = name .. mode end end
             function E.set(t, c1, c2, c3) E.t = t E.c1 = c1
-            t:Register(c1, 1, E.f('a')) t:Register(c2, 0, E.f('b'))
-            E.added = UIEventsTrigger.AddButtonClick(c3, 0, E.f('c'))
+            t:Register(c1, 2, E.f('a')) t:Register(c2, 0, E.f('b'))
+            E.added = UIEventsTrigger.AddButtonClick(c3, 1, E.f('c'))
             E.outside = t:bindButtonClick(c3, 0, E.f('x')) end");
         GameObject panel = Ui("panel", 0, 0, 1000);
         GameObject c1 = Ui("c1", 0, 0, 100, 100, panel.transform), c2 = Ui("c2", 200, 0, 100, 100, panel.transform), c3 = Ui("c3", 0, 500);
@@ -204,9 +251,16 @@ public class InputTests
         Click(At(50, 50));
         Click(At(250, 50));
         Click(At(50, 550));
+        PointerEventData d = Move(new PointerEventData(EventSystem.current), 50, 50);
+        Press(d);
+        Move(Move(d, 60, 50), 1500, 50);
+        Release(d);
+        d = Move(new PointerEventData(EventSystem.current), 50, 550);
+        Press(d);
+        Release(Move(d, 1500, 550));
         lua.DoString("E.t:Remove(E.c1)");
         Click(At(50, 50));
-        Assert.Equal("a0,a1,a9,b9,c9", Lua("table.concat(E.log, ',')"));
+        Assert.Equal("a0,a1,a9,b9,c0,c1,c9,a2,a0,a5,a6,a3,a6,a4,a7,c2,c0,c3,c4", Lua("table.concat(E.log, ',')"));
         Assert.Equal(true, Lua("E.added"));
         Assert.Equal(false, Lua("E.outside"));
     }

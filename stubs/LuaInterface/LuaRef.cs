@@ -72,11 +72,7 @@ namespace LuaInterface
         internal LuaTable(LuaState state, int reference) : base(state, reference) { }
 
         /// <summary>t[key] as Lua reads it (metamethods included), converted as ToLua.ToObject does.</summary>
-        public object this[string key]
-        {
-            get { return state.CallHelper("get", this, key)[0]; }
-            set { state.CallHelper("set", this, key, value); }
-        }
+        public object this[string key] { get { return state.CallHelper("get", this, key)[0]; } }
 
         /// <summary>t[index], an array entry, read as the string indexer reads.</summary>
         public object this[int key] { get { return state.CallHelper("get", this, key)[0]; } }

@@ -88,7 +88,6 @@ function H.getpath(name)
   return t
 end
 function H.get(t, k) return t[k] end
-function H.set(t, k, v) t[k] = v end
 function H.bindthis(o, get, set)
   return setmetatable({}, {__index = function(_, k) return get(o, k) end,
     __newindex = function(_, k, v) if not set then error('this is read-only', 2) end set(o, k, v) end})

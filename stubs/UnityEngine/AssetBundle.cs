@@ -64,8 +64,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-
         public Object[] LoadAllAssets(Type type)
         {
             var list = new List<Object>();
@@ -136,10 +134,7 @@ namespace UnityEngine
         }
     }
 
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        public AssetBundle assetBundle { get; internal set; }
-    }
+    public class AssetBundleCreateRequest : AsyncOperation { }
 
     public static class Caching
     {

@@ -34,7 +34,7 @@ namespace UnityEngine.EventSystems
                 if (go.transform.parent == null) Collect(go.transform, drawn);
             for (int i = drawn.Count - 1; i >= 0; i--)
                 if (Hits(drawn[i], eventData.position))
-                    raycastResults.Add(new RaycastResult { gameObject = drawn[i].gameObject, screenPosition = eventData.position, depth = i, index = raycastResults.Count });
+                    raycastResults.Add(new RaycastResult { gameObject = drawn[i].gameObject });
         }
 
         static void Collect(Transform t, List<Graphic> drawn)
