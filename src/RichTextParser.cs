@@ -88,7 +88,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         base.SetVerticesDirty();
         // Rebuilds m_Content from text on every dirty call, so the link and picture lists always
         // match the current string; order matters because link indices are taken on the already
-        // wrapped text.
+        // wrapped text, and the underline parse moves those after each underline.
         m_Content = text;
         m_Content = WrapParser(m_Content);
         m_Content = LinkerParser(m_Content);
@@ -358,6 +358,13 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             //转化字符串 <a hypef..><../a>
             string str0 = string.Empty;
             str0 =  "<color=#" + match.Groups[1].Value + ">" + match.Groups[2].Value + "</color>";
+            // The links after this underline move back by what its tags lose.
+            foreach (var hypef in m_HypefInfos)
+            {
+                if (hypef.startIndex < (newString.Length + match.Length) * 4) continue;
+                hypef.startIndex -= (match.Length - str0.Length) * 4;
+                hypef.endIndex -= (match.Length - str0.Length) * 4;
+            }
             UnderLineInfo underline = new UnderLineInfo
             {
                 startIndex = newString.Length * 4,

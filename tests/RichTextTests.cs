@@ -50,6 +50,25 @@ public class RichTextTests
     }
 
     [Fact]
+    public void LinksAndUnderLinesInEitherOrderSitOnTheirOwnText()
+    {
+        var lua = TestHost.Lua();
+        lua.DoString("Rich = {} function Rich.OnLink(linker) Rich.got = linker end");
+        RichTextParser label = Label("<underLine color=0000ffff >ab</underLine>c<hyper type=1 id=11 color=ff0000ff >One</hyper>d<wrap>" +
+            "<hyper type=2 id=22 color=00ff00ff >Two</hyper>e<underLine color=0000ffff >fg</underLine>h");
+        label.AddListenLuaFunction(lua.GetFunction("Rich.OnLink"));
+        object Click(float x, float y)
+        {
+            ExecuteEvents.Execute(label.gameObject, new PointerEventData(null) { position = new Vector2(x, y) }, ExecuteEvents.pointerClickHandler);
+            return (lua.DoString("local got = Rich.got Rich.got = nil return got")[0] as NormalLinker)?.id;
+        }
+        Assert.Equal(new object[] { "11", null, "22", null }, new[] { Click(90, 90), Click(130, 90), Click(30, 70), Click(70, 70) });
+        Vector3[] lines = label.GetComponent<CanvasRenderer>().mesh.vertices[^8..];
+        Assert.Equal((new Vector3(-200, 50), new Vector3(-160, 50)), (lines[0], lines[1]));
+        Assert.Equal((new Vector3(-120, 30), new Vector3(-80, 30)), (lines[4], lines[5]));
+    }
+
+    [Fact]
     public void PictureIsDrawnByTheSpriteChildOverItsPlaceholder()
     {
         TestHost.NewPlayer();
