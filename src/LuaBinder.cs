@@ -35,6 +35,7 @@ public static class LuaBinder
         DOE_TextFileWrap.Register(L);
         DOE_ABTextFileWrap.Register(L);
         DOE_HBaseFileWrap.Register(L);
+        DOE_HABFileWrap.Register(L);
         DOE_VersionFileWrap.Register(L);
         DOE_AssetFileWrap.Register(L);
         DOE_HotFileWrap.Register(L);

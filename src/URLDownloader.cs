@@ -238,11 +238,16 @@ public class URLDownloader
         
         // The path and name are joined with no separator, so savePath must end with one.
         string fileFullname = _savePath+_saveName;
-        FileStream fs =  File.Open(fileFullname,
-            FileMode.OpenOrCreate,
-            FileAccess.ReadWrite);
-        // The existing length sets the resume offset; a new or empty file starts from byte 0.
-        long fileLen = fs.Length;
+        FileStream fs = null;
+        try
+        {
+            fs = File.Open(fileFullname,
+                FileMode.OpenOrCreate,
+                FileAccess.ReadWrite);
+        }
+        catch (Exception)
+        {
+        }
         if (fs == null)
         {
             _pushMessage(() => 
@@ -251,6 +256,8 @@ public class URLDownloader
                 });
             return ;
         }
+        // The existing length sets the resume offset; a new or empty file starts from byte 0.
+        long fileLen = fs.Length;
         fs.Close();
         
         Uri u = new Uri(_url);

@@ -59,7 +59,7 @@ public class WebDownloader
 
     /// <summary>
     /// Deletes each file whose MD5 is not the one its name carries, so the next download fetches it
-    /// whole; a missing file counts as bad.
+    /// whole; a missing file counts as bad (its folder may be missing too).
     /// </summary>
     public void CheckMd5()
     {
@@ -73,7 +73,7 @@ public class WebDownloader
                 if (!sum.Equals(hash, StringComparison.OrdinalIgnoreCase))
                 {
                     Debug.LogWarning("WebDownloader>>CheckMd5>>bad file::" + file);
-                    File.Delete(file);
+                    if (sum.Length > 0) File.Delete(file);
                 }
             }
         }

@@ -57,7 +57,12 @@ public class DownloadTests
         }
 
         public void Put(string path, byte[] body) { lock (Files) Files[path] = body; }
-        public void Text(string path, string text) { Put(path, new LZ4Sharp.LZ4Compressor64().Compress(Encoding.UTF8.GetBytes(text))); }
+        /// <summary>The text as a bare LZ4 block, made by another encoder than the one the game uses.</summary>
+        public void Text(string path, string text)
+        {
+            byte[] raw = Encoding.UTF8.GetBytes(text), block = new byte[K4os.Compression.LZ4.LZ4Codec.MaximumOutputSize(raw.Length)];
+            Put(path, block.Take(K4os.Compression.LZ4.LZ4Codec.Encode(raw, block)).ToArray());
+        }
         public void Dispose() { _l.Close(); }
     }
 
@@ -124,14 +129,12 @@ public class DownloadTests
             end");
         lua.GetFunction("H.Check").Call(s.Url);
         Assert.True(Run(() => lua.DoString("return H.hot ~= nil and H.asset ~= nil")[0] is true));
-        object[] r = lua.DoString("return H.hot, H.asset, H.h, H.a");
+        object[] r = lua.DoString("return H.hot, H.asset, H.h.bundleDownLists, H.h.bundleDownList, H.h.assetDownList, H.a.bundleDownLists");
         Assert.Equal(new object[] { true, true }, r.Take(2));
-        HotFile hot = (HotFile)r[2];
-        AssetFile asset = (AssetFile)r[3];
-        Assert.Equal(new[] { "b1.ab", "b3.ab", "b4.ab" }, hot.bundleDownLists);
-        Assert.Equal(new[] { "c", "d" }, hot.downTextDic["b3.ab"].assetlist.Select(a => a.assetname));
-        Assert.Equal("Assets/y", hot.bundleDownDic["b3.ab"]);
-        Assert.Equal(new[] { "b3.ab", "AB", "Lua" }, asset.bundleDownLists);
+        Assert.Equal(new[] { "b1.ab", "b3.ab", "b4.ab" }, r[2]);
+        Assert.Equal(new[] { "c", "d" }, ((DownTextVO[])r[3])[1].assetlist.Select(a => a.assetname));
+        Assert.Equal(new[] { "Assets/x/a.png", "Assets/y", "Assets/z/e.png" }, r[4]);
+        Assert.Equal(new[] { "b3.ab", "AB", "Lua" }, r[5]);
     }
 
     [Fact]
@@ -151,9 +154,11 @@ public class DownloadTests
         q.OnStartDown(s.Url, hot.bundleDownList, vo => seen.Add(vo.bundlename + " " + vo.state + " " + vo.queuevo.progress));
         Assert.True(Run(() => seen.Contains("b2.ab -1 1") && seen.Contains("b1.ab 2 1")));
         Assert.Contains("b1.ab 1 1", seen);
+        Assert.Contains("b2.ab 1 1", seen);
         s.Put("AB/b2.ab", b2);
         q.OnRestartDown();
         Assert.True(Run(() => seen.Contains("b2.ab 2 2")));
+        Assert.Contains("b2.ab 1 2", seen);
         Assert.Equal(2, seen.Count(l => l.Split(' ')[1] == "2"));
         Assert.Equal(b1, File.ReadAllBytes(AB("b1.ab")));
         Assert.Equal(b2, File.ReadAllBytes(AB("b2.ab")));
@@ -195,13 +200,19 @@ public class DownloadTests
         lua.DoString(@"W = {}
             function W.Go(url, path, a, b)
                 W.d = WebDownloader.New()
+                W.d:AddDwonloadTask(url .. a, path .. 'gone/', a)
                 W.d:AddDwonloadTask(url .. a, path, a)
                 W.d:AddDwonloadTask(url .. b, path, b)
                 W.d:StartDwonload()
             end");
         lua.GetFunction("W.Go").Call(s.Url, dir, n1, n2);
         var progress = new List<double>();
+        var logs = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => logs.Add(text);
+        Application.logMessageReceived += onLog;
         Assert.True(Run(() => { progress.Add((double)lua.DoString("return W.d.progrsss")[0]); return progress.Last() >= 1; }));
+        Application.logMessageReceived -= onLog;
+        Assert.Contains("eOpenFileFailed", logs);
         Assert.Contains(progress, p => p > 0 && p < 1);
         Assert.Equal(bad, File.ReadAllBytes(dir + n2));
         lua.DoString("W.d:CheckMd5()");

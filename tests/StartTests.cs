@@ -48,17 +48,23 @@ public class StartTests
     public void RestartDestroysSceneAndAppThenLoadsSwitch()
     {
         TestHost.NewPlayer(new Dictionary<string, string> { ["App/Main.lua"] = "App = {} function App.OnDestroy() destroyed = true end" });
+        Host.WriteBundle(Path.Combine(Application.dataPath, "config", "AB", "x.ab"), new Dictionary<string, byte[]> { ["Assets/x/a.txt"] = new byte[] { 120 } });
+        File.AppendAllText(Path.Combine(Application.dataPath, "Resources", "data", "init.txt"), "X:x.ab:Assets/x/a.txt:1:0\n");
         var app = new GameObject("App");
         app.AddComponent<AppManager>();
         var other = new GameObject("Other");
         Engine.RunFrame();
         LuaState lua = LuaManager.instance.lua;
+        Assert.Equal("x", ((TextAsset)AssetMgr.LoadAssetAtPath("X")).text);
 
         app.GetComponent<AppManager>().Restart();
         Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "switch", 20));
         Assert.False(app);
         Assert.False(other);
         Assert.Equal(true, lua.DoString("return destroyed")[0]);
+        new GameObject("App").AddComponent<AppManager>();
+        Engine.RunFrame();
+        Assert.Equal("x", ((TextAsset)AssetMgr.LoadAssetAtPath("X")).text);
     }
 
     [Fact]

@@ -11,8 +11,15 @@ namespace LuaFramework
     {
         private static ABAdapter adapter;
 
+        /// <summary>
+        /// A restart releases the old adapter's bundles first, so the new one can load them again.
+        /// </summary>
         public static void ResetInit()
         {
+            if (adapter != null)
+            {
+                adapter.ClearAll();
+            }
             adapter = new ABAdapter();
             adapter.LoadAllManifest();
             InitFileUtil.InitPath();

@@ -1,9 +1,8 @@
 // Stand-in for the LZ4Sharp compressor and decompressor classes that src/LZ4Sharp builds on, over
-// K4os.Compression.LZ4. The array and pointer overloads work on raw LZ4 blocks. Compress(byte[]) and
-// Decompress(byte[]) frame the block with the original length as 4 bytes, little-endian, before it,
-// so that a block decompresses with no size given. The 32- and 64-bit classes are the same code.
+// K4os.Compression.LZ4. Every overload works on bare LZ4 blocks, with nothing before them: Compress(byte[])
+// gives the block alone, and Decompress(byte[]) finds the output size itself. The 32- and 64-bit classes
+// are the same code.
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using K4os.Compression.LZ4;
 
@@ -32,10 +31,8 @@ namespace LZ4Sharp
     {
         public byte[] Compress(byte[] source)
         {
-            byte[] dest = new byte[4 + CalculateMaxCompressedLength(source.Length)];
-            BinaryPrimitives.WriteInt32LittleEndian(dest, source.Length);
-            int n = Compress(source, 0, source.Length, dest, 4);
-            Array.Resize(ref dest, 4 + n);
+            byte[] dest = new byte[CalculateMaxCompressedLength(source.Length)];
+            Array.Resize(ref dest, Compress(source, dest));
             return dest;
         }
 
@@ -76,9 +73,16 @@ namespace LZ4Sharp
 
         public byte[] Decompress(byte[] compressed)
         {
-            byte[] result = new byte[BinaryPrimitives.ReadInt32LittleEndian(compressed)];
-            Check(LZ4Codec.Decode(compressed, 4, compressed.Length - 4, result, 0, result.Length));
-            return result;
+            // The buffer doubles until the block decodes, up to LZ4's largest ratio of 255 to 1.
+            int max = compressed.Length * 255 + 16;
+            for (int size = Math.Min(compressed.Length * 4 + 16, max); ; size = Math.Min(size * 2, max))
+            {
+                byte[] result = new byte[size];
+                int n = LZ4Codec.Decode(compressed, 0, compressed.Length, result, 0, size);
+                if (n < 0 && size < max) continue;
+                Array.Resize(ref result, Check(n));
+                return result;
+            }
         }
 
         public int Decompress(byte[] compressed, byte[] decompressedBuffer) { return Decompress(compressed, decompressedBuffer, compressed.Length); }

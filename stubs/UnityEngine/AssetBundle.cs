@@ -1,6 +1,8 @@
 // Stand-in for the engine's asset bundles: a bundle file is a zip archive whose entries are its assets,
 // named by asset path. LoadAsset finds an entry by full path or by file name, ignoring case and extension.
 // The manifest bundle holds an entry "AssetBundleManifest" of lines "bundle:dep1,dep2".
+// As the engine does, LoadFromFile refuses (null, and an error logged) a file that is loaded and not
+// unloaded yet; quitting the player unloads every bundle.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +14,8 @@ namespace UnityEngine
     {
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>();
         readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>();
+        internal static readonly Dictionary<string, AssetBundle> s_Files = new Dictionary<string, AssetBundle>();
+        string m_File;
 
         public static AssetBundle LoadFromFile(string path)
         {
@@ -20,7 +24,14 @@ namespace UnityEngine
                 Debug.LogError("Unable to open archive file: " + path);
                 return null;
             }
-            var bundle = new AssetBundle { name = Path.GetFileName(path) };
+            string file = Path.GetFullPath(path);
+            if (s_Files.ContainsKey(file))
+            {
+                Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                return null;
+            }
+            var bundle = new AssetBundle { name = Path.GetFileName(path), m_File = file };
+            s_Files[file] = bundle;
             using (ZipArchive zip = ZipFile.OpenRead(path))
                 foreach (ZipArchiveEntry e in zip.Entries)
                 {
@@ -86,6 +97,7 @@ namespace UnityEngine
         {
             if (unloadAllLoadedObjects) foreach (Object o in m_Loaded.Values) o.m_Destroyed = true;
             m_Destroyed = true;
+            if (m_File != null && s_Files.TryGetValue(m_File, out AssetBundle b) && ReferenceEquals(b, this)) s_Files.Remove(m_File);
         }
 
         /// <summary>Gives an asset of the asked type from an entry's bytes, or null when the entry cannot be one.</summary>

@@ -56,7 +56,7 @@ namespace UnityEngine
             return done();
         }
 
-        /// <summary>Quits the player: every object is destroyed and no coroutine or timer is left.</summary>
+        /// <summary>Quits the player: every object is destroyed and no coroutine, timer or loaded bundle is left.</summary>
         public static void Quit()
         {
             foreach (GameObject go in GameObject.s_All.ToArray())
@@ -64,6 +64,7 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_Timers.Clear();
             s_ToDestroy.Clear();
+            AssetBundle.s_Files.Clear();
         }
 
         static List<Behaviour> Live()

@@ -1,5 +1,6 @@
 // Stand-in for the engine's WWW: http(s) through HttpClient, file paths read from disk; a coroutine that
-// yields it waits until it is done.
+// yields it waits until it is done. As the engine finishes requests in its frame loop, it is never done
+// in the frame it was made in.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -11,6 +12,7 @@ namespace UnityEngine
     {
         static readonly HttpClient s_Client = new HttpClient();
         readonly Task m_Task;
+        readonly int m_Frame = Time.frameCount;
         byte[] m_Bytes = new byte[0];
         string m_Error;
         long m_Received, m_Length = -1;
@@ -53,7 +55,7 @@ namespace UnityEngine
         }
 
         public string url { get; }
-        public bool isDone { get { return m_Task.IsCompleted; } }
+        public bool isDone { get { return m_Task.IsCompleted && Time.frameCount > m_Frame; } }
         public float progress { get { return isDone ? 1f : m_Length > 0 ? (float)m_Received / m_Length : 0f; } }
         public string error { get { return isDone ? m_Error : null; } }
         public byte[] bytes { get { return isDone ? m_Bytes : new byte[0]; } }
