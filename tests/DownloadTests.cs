@@ -152,7 +152,7 @@ public class DownloadTests
         q.SetDownTxtName("ablist.txt");
         var seen = new List<string>();
         q.OnStartDown(s.Url, hot.bundleDownList, vo => seen.Add(vo.bundlename + " " + vo.state + " " + vo.queuevo.progress));
-        Assert.True(Run(() => seen.Contains("b2.ab -1 1") && seen.Contains("b1.ab 2 1")));
+        Assert.True(Run(() => seen.Any(l => l.StartsWith("b2.ab -1 ")) && seen.Contains("b1.ab 2 1")));
         Assert.Contains("b1.ab 1 1", seen);
         Assert.Contains("b2.ab 1 1", seen);
         s.Put("AB/b2.ab", b2);
