@@ -48,12 +48,16 @@ public class GCloudVoiceManager : MonoBehaviour
     public void InitManager()
     {
         maxVoiceCash = 30;
-        ClearVoiceCash();
         s_VoiceCashPath = Application.persistentDataPath + "/Voice/download/";
         s_VoiceRecordPath = Application.persistentDataPath + "/Voice/Record/";
+        ClearVoiceCash();
         if (!Directory.Exists(s_VoiceCashPath))
         {
             Directory.CreateDirectory(s_VoiceCashPath);
+        }
+        if (!Directory.Exists(s_VoiceRecordPath))
+        {
+            Directory.CreateDirectory(s_VoiceRecordPath);
         }
     }
 
@@ -218,7 +222,7 @@ public class GCloudVoiceManager : MonoBehaviour
         if (code == 0)
         {
             // The flag is set only on success; it is cleared by StopPlayFile, OnReset, and the
-            // play-complete and speech-to-text callbacks.
+            // play-complete callback.
             bIsPlaying = true;
         }
         ParserErrorCode(code, "播放语音");
@@ -316,6 +320,7 @@ public class GCloudVoiceManager : MonoBehaviour
     public void SetMaxMessageLength(int msTime)
     {
         int code = m_voiceengine.SetMaxMessageLength(msTime);
+        ParserErrorCode(code, "设置离线语音最大时间");
     }
     /// <summary>
     /// Requires a function set through AddListener before any engine event arrives.
@@ -404,7 +409,6 @@ public class GCloudVoiceManager : MonoBehaviour
             {
                 OnMassageCallBack(GCloudVoiceEngine.NoticeMessageType.MSG_ON_SPEECH_TO_TEXT, (int)code);
             }
-            bIsPlaying = false;
 
         };
         bIsRegister = true;

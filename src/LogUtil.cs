@@ -114,13 +114,18 @@ public class LogUtil : MonoBehaviour
         Application.logMessageReceived += HandleLog;
     }
 
+    private void OnDestroy()
+    {
+        Application.logMessageReceived -= HandleLog;
+    }
+
     private void HandleLog(string logString, string statckTrace, LogType type)
     { 
         LogInfo info = new LogInfo();
         info.condition = logString;
         info.statckTrace = statckTrace;
         info.type = type;
-        info.time = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+        info.time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         LogInfoList.Add(info);
         StartCoroutine(AsyncLogInfo());
     }
@@ -153,7 +158,7 @@ public class LogUtil : MonoBehaviour
         string dirPath = logFilePath + info.GetLogExportPath();     //日志存储的文件夹路径
 
         //使用当前时间作为日志的时间
-        string nowTimeStr = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+        string nowTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 
         //先如果目录不存在，创建
@@ -179,7 +184,7 @@ public class LogUtil : MonoBehaviour
 
             sw.WriteLine(lastWriteLogStr);
         }
-        else if (info.type == LogType.Error || info.type == LogType.Exception)
+        else if (info.type == LogType.Error || info.type == LogType.Exception || info.type == LogType.Assert)
         {
             string errorMsg = nowTimeStr + " " + info.GetLogType() + info.condition;
 

@@ -2,8 +2,8 @@
 // (NEED_SETAPPINFO before SetAppInfo, NEED_INIT before Init); their completions are queued and raised on
 // the next Poll, on the thread that polls. The server is the local folder
 // <Application.temporaryCachePath>/VoiceServer/: an upload copies the file there as <fileId>, a download
-// copies it back out. There is no microphone and no speech service: recording writes an empty file (making
-// its folder) and speech to text completes with GV_ON_STT_FAILED and no text. Playing has no sound and ends
+// copies it back out. There is no microphone and no speech service: recording writes an empty file (its
+// folder must exist) and speech to text completes with GV_ON_STT_FAILED and no text. Playing has no sound and ends
 // on the next Poll.
 using System;
 using System.Collections.Generic;
@@ -102,7 +102,7 @@ namespace gcloud_voice
         public override int StartRecording(string filePath)
         {
             int code = Ready(filePath);
-            return code != 0 ? code : Run(() => { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath))); File.WriteAllBytes(filePath, new byte[0]); });
+            return code != 0 ? code : Run(() => File.WriteAllBytes(filePath, new byte[0]));
         }
 
         public override int StopRecording() { return Ready(); }
