@@ -122,6 +122,25 @@ public class AssetsTests
     }
 
     [Fact]
+    public void AssetManager_UnloadsBundlesLoadedForOneCall_AndTracksNoMissingBundle()
+    {
+        TestHost.Lua();
+        var (am, cache) = Assets();
+        am.init();
+        List<string> log = Log();
+        Assert.Equal("about", ((TextAsset)am.LoadAsset("about", typeof(TextAsset))).text);
+        Assert.Equal(2, am.LoadSpriteSheet("icons").Length);
+        // The engine refuses a bundle file that is still loaded.
+        foreach (string b in new[] { "ui#1", "common", "icons#1" })
+            Assert.NotNull(AssetBundle.LoadFromFile(Persistent("AB/" + b)));
+        Assert.Null(am.LoadBundleFromFile("missing"));
+        Assert.Null(am.LoadBundleFromFile("missing"));
+        am.LoadBundleFromFile("cfg");
+        Object.DestroyImmediate(am.gameObject);
+        Assert.Contains("unload bundle(true):cfg", log);
+    }
+
+    [Fact]
     public void AssetsCache_CacheBundle_ServesItsAssetsThroughGetAsset()
     {
         LuaState L = TestHost.Lua();
@@ -141,11 +160,13 @@ public class AssetsTests
     {
         TestHost.Lua();
         Bundle(Packaged("00000000000000000000000000000000"), "AssetBundleManifest", "words:base\nbase:\n");
-        Bundle(Packaged("words"), "assets/data/words.txt", "packaged");
+        Bundle(Packaged("words"), "assets/data/words.txt", "packaged", "assets/data/more.txt", "more");
         Bundle(Packaged("base"), "assets/base.txt", "base");
         var ab = new ABAdapter();
         Assert.NotNull(ab.LoadAllManifest());
         Assert.Equal("packaged", ((TextAsset)ab.LoadSync("words", "Assets/Data/Words.txt", typeof(TextAsset))).text);
+        Assert.Equal("more", ((TextAsset)ab.LoadSync("words", "assets/data/more.txt", typeof(TextAsset))).text);
+        Assert.Equal("packaged", ((TextAsset)ab.GetAB("words").GetMainAsset()).text);
         Assert.True(ab.HasAB("base"));
         Assert.NotNull(ab.GetAB("words"));
         ab.Destory("words");

@@ -287,26 +287,26 @@ namespace DOE
         //实例化asset
         public Object GetAssetByName(string assetFullname, System.Type type)
         {
-            _object = null;
+            Object asset = null;
             // Sprites are first tried through the generic overload, because a texture-typed entry
             // may also hold a sprite.
             if (type.Name == "Sprite")
             {
                 // Bundle asset names are stored lowercase, so the lookup name is lowercased.
-                _object = _assetbundle.LoadAsset<Sprite>(assetFullname.ToLower());
+                asset = _assetbundle.LoadAsset<Sprite>(assetFullname.ToLower());
             }
 
-            if (_object == null)
+            if (asset == null)
             {
-                _object = _assetbundle.LoadAsset(assetFullname.ToLower(), type);
+                asset = _assetbundle.LoadAsset(assetFullname.ToLower(), type);
             }
 
-            if (_object == null)
+            if (asset == null)
             {
                 Debug.LogError("GetAssetByName===" + this._abname + "的AB实例化资源没有》》" + assetFullname);
             }
 
-            return _object;
+            return asset;
         }
 
         public void Destory()

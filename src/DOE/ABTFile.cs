@@ -37,9 +37,7 @@ namespace DOE
 
             if (!string.IsNullOrEmpty(txt))
             {
-                // Encoding.Default may differ from the UTF-8 used by the byte constructor;
-                // non-ASCII text can split differently.
-                byte[] bytes = System.Text.Encoding.Default.GetBytes(txt);
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(txt);
                 _textlines = FileUtil.GetFileTextLines(bytes);
                 SetMap();
             }

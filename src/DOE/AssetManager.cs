@@ -23,8 +23,8 @@ namespace DOE
 		private Dictionary<string, string> bundlesShortName = new Dictionary<string, string>();
 		private Dictionary<string, string> fullAssetNameMap = new Dictionary<string, string>();
 		/// <summary>
-		/// Every bundle read from file with cached=true is recorded here. OnDestroy unloads all of
-		/// them together with their loaded objects.
+		/// Every bundle read from file with cached=true is recorded here until ClearLoadBundle drops
+		/// it; a file that fails to load is not. OnDestroy unloads all of them with their loaded objects.
 		/// </summary>
 		private Dictionary<string, AssetBundle> bundlesLoaded    = new Dictionary<string, AssetBundle>();
 		private AssetBundleManifest manifest;
@@ -103,7 +103,7 @@ namespace DOE
 			
 			// Dictionary.Add throws on a name that is already present, so a tracked bundle must
 			// not be read from file a second time.
-			if(cached)
+			if(cached && bundle)
 				bundlesLoaded.Add(bundleFileName, bundle);
 			return bundle;
 		}
@@ -310,6 +310,7 @@ namespace DOE
 			{
 				this.LoadBundle(bundleName, (AssetBundle bundle, Dictionary<string, AssetBundle> bundles) =>{
 					asset = _LoadAsset(bundle, fullAssetName, assetType);
+					ClearLoadBundle(bundles);
 				});
 				
 				// 这样可能会不正确 因为有可能这个bundle根本没有被cache过
@@ -347,6 +348,7 @@ namespace DOE
 			{
 				this.LoadBundle(bundleName, (AssetBundle bundle, Dictionary<string, AssetBundle> bundles) =>{
 					assets = _LoadAllAssets(bundle, fullAssetName, type);
+					ClearLoadBundle(bundles);
 				});
 			}
 			else

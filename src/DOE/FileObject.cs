@@ -78,7 +78,7 @@ namespace DOE
         public static byte[] ReadFile(string filename, long offset = 0, long size = 0)
         {
             //打开一个文件， 如果打开失败则返回
-            FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
             if (fs == null)
             {
                 Debug.LogWarning("Read File Failed:" + filename);
@@ -105,7 +105,7 @@ namespace DOE
                 Debug.LogFormat("SEEK TO:{0}", offset);
             }
 
-            // An empty file returns null here and leaves the stream open.
+            // An empty file returns null here.
             if (size == 0)
             {
                 return null;

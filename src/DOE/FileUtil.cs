@@ -58,7 +58,7 @@ namespace DOE {
 						}
 					}		
 				}else{
-					if (lastZipFilePath != zipFilePath) { 
+					if (lastZipFilePath != zipFilePath || cachedZipFile == null) { 
 						lastZipFilePath = zipFilePath; 
 						if( cachedZipFile != null ) {
 							cachedZipFile.Dispose();
@@ -167,7 +167,7 @@ namespace DOE {
 		public static byte[] ReadExternFile (string filename, long offset = 0, long size = 0)
 		{
 
-			FileStream fs = File.Open (filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+			using FileStream fs = File.Open (filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 			if (fs == null) {
 				Debug.LogWarning ("Read File Failed:" + filename);
 				return null;

@@ -30,15 +30,15 @@ namespace DOE {
 
 
 		/// <summary>
-		/// Creates the bundle folder under the persistent root. A folder that already exists is
-		/// left alone.
+		/// Creates the compress and uncompress bundle folders under the persistent root. A folder
+		/// that already exists is left alone.
 		/// </summary>
 		private static void InitDirectory(){
 			string compressPath = PERSISTENT_ASSETS_PATH + "/" + PathUtil.URL_COMPRESS_NAME;
 			if (!Directory.Exists(compressPath))
 				Directory.CreateDirectory(compressPath);
 			
-			string uncompressPath = PERSISTENT_ASSETS_PATH + "/" + PathUtil.URL_COMPRESS_NAME;
+			string uncompressPath = PERSISTENT_ASSETS_PATH + "/" + PathUtil.URL_UNCOMPRESS_NAME;
 			if (!Directory.Exists(uncompressPath))
 				Directory.CreateDirectory(uncompressPath);
 		}
