@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using LuaInterface;
@@ -20,6 +21,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
     SpriteAsset m_SpriteAsset;
     public SpriteGraphic m_spriteGraphic;
     CanvasRenderer m_spriteCanvasRenderer;
+    Mesh m_PicMesh;
     string m_Content;
     LuaFunction m_OnHyperClickCall;
 
@@ -390,7 +392,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             pic.index = match.Index;
             // Width is group 2 times group 3 and height is group 2, so a picture tag with 20 and
             // 1.5 gives a 30 by 20 quad.
-            pic.size = new Vector2(float.Parse(match.Groups[2].Value) * float.Parse(match.Groups[3].Value), float.Parse(match.Groups[2].Value));
+            pic.size = new Vector2(float.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture) * float.Parse(match.Groups[3].Value, CultureInfo.InvariantCulture), float.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture));
             m_QuadPicInfos.Add(pic);
         }
 
@@ -464,7 +466,13 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
 
     private void DrawSprite()
     {
-        Mesh picMesh = new Mesh();
+        // The label keeps one picture mesh and refills it on every build.
+        if (m_PicMesh == null)
+        {
+            m_PicMesh = new Mesh();
+        }
+        Mesh picMesh = m_PicMesh;
+        picMesh.Clear();
         List<Vector3> vertices = new List<Vector3>();
         List<Vector2> uv = new List<Vector2>();
         List<int> triangles = new List<int>();

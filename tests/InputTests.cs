@@ -185,6 +185,7 @@ public class InputTests
         content.anchorMin = content.anchorMax = content.pivot = Vector2.zero;
         content.sizeDelta = new Vector2(1000, 1000);
         view.AddComponent<ScrollRect>().content = content;
+        Ui("item", 0, 0, 1000, 1000, content); // the first hit beneath is an item of the list, not the view
         ScrollViewPassEvent pass = Ui("pass", 0, 0, 500, 500).AddComponent<ScrollViewPassEvent>();
         lua.GetFunction("S.set").Call(pass);
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -72,12 +73,24 @@ public class RichTextTests
     public void PictureIsDrawnByTheSpriteChildOverItsPlaceholder()
     {
         TestHost.NewPlayer();
-        RichTextParser label = Label("ab<quad pic=smile size=20 width=1.5 />cd");
-        CanvasRenderer sprite = label.m_spriteGraphic.GetComponent<CanvasRenderer>();
-        Assert.Equal(new[] { new Vector3(-160, 30), new Vector3(-130, 50), new Vector3(-130, 30), new Vector3(-160, 50) }, sprite.mesh.vertices);
-        Assert.Equal(new[] { new Vector2(0.25f, 0.25f), new Vector2(0.375f, 0.5f), new Vector2(0.375f, 0.25f), new Vector2(0.25f, 0.5f) }, sprite.mesh.uv);
-        Assert.Equal(new[] { 0, 1, 2, 1, 0, 3 }, sprite.mesh.triangles);
-        Assert.Equal(256, sprite.texture.width);
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR"); // a device whose decimal separator is a comma
+        try
+        {
+            RichTextParser label = Label("ab<quad pic=smile size=20 width=1.5 />cd");
+            CanvasRenderer sprite = label.m_spriteGraphic.GetComponent<CanvasRenderer>();
+            Mesh mesh = sprite.mesh;
+            Assert.Equal(new[] { new Vector3(-160, 30), new Vector3(-130, 50), new Vector3(-130, 30), new Vector3(-160, 50) }, mesh.vertices);
+            Assert.Equal(new[] { new Vector2(0.25f, 0.25f), new Vector2(0.375f, 0.5f), new Vector2(0.375f, 0.25f), new Vector2(0.25f, 0.5f) }, mesh.uv);
+            Assert.Equal(new[] { 0, 1, 2, 1, 0, 3 }, mesh.triangles);
+            Assert.Equal(256, sprite.texture.width);
+
+            label.text = "<quad pic=a size=20 width=1 />";
+            Engine.RunFrame();
+            Assert.Same(mesh, sprite.mesh); // each rebuild refills the label's one picture mesh
+            Assert.Equal(new[] { new Vector3(-200, 30), new Vector3(-180, 50), new Vector3(-180, 30), new Vector3(-200, 50) }, mesh.vertices);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

@@ -17,6 +17,8 @@ namespace UnityEngine
         public Vector2[] uv { get; set; }
         public Color32[] colors32 { get; set; }
         public int[] triangles { get; set; }
+
+        public void Clear() { vertices = null; uv = null; colors32 = null; triangles = null; }
     }
 
     public class CanvasRenderer : Component
