@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using LuaInterface;
 
 /// <summary>
-/// Overlay that passes drag events to the first element beneath it and reports presses and clicks
-/// to script.
+/// Overlay that, while isPass is set, passes drag events to the first element beneath it and
+/// reports presses and clicks to script.
 /// </summary>
 public class ScrollViewPassEvent : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler,IPointerUpHandler, IPointerDownHandler ,IPointerClickHandler
 {
@@ -65,6 +65,7 @@ public class ScrollViewPassEvent : MonoBehaviour, IBeginDragHandler, IDragHandle
 
     public void PassEvent<T>(PointerEventData data, ExecuteEvents.EventFunction<T> function) where T : IEventSystemHandler
     {
+        if (!isPass) return;
         var results = new List<RaycastResult>();
         UnityEngine.EventSystems.EventSystem.current.RaycastAll(data, results);
 
@@ -74,10 +75,11 @@ public class ScrollViewPassEvent : MonoBehaviour, IBeginDragHandler, IDragHandle
             if (current != results[i].gameObject)
             {
                 // Skips this overlay itself and stops after the first other hit, so only the
-                // topmost element beneath gets the drag.
+                // topmost element beneath, or the nearest of its parents that handles the event,
+                // gets the drag.
                 if (gameObject != results[i].gameObject)
                 {
-                    ExecuteEvents.Execute(results[i].gameObject, data, function);
+                    ExecuteEvents.ExecuteHierarchy(results[i].gameObject, data, function);
                     break;
                 }
             }
