@@ -81,6 +81,14 @@ public class GuidePassEvent : MonoBehaviour, ICanvasRaycastFilter, IBeginDragHan
 
     public void OnPointerUp(PointerEventData eventData)
     {
+        if (OnPointerUpEvent != null)
+        {
+            OnPointerUpEvent.BeginPCall();
+            OnPointerUpEvent.Push(eventData);
+            OnPointerUpEvent.PCall();
+            OnPointerUpEvent.EndPCall();
+        }
+
         PassEvent<IPointerUpHandler>(eventData, ExecuteEvents.pointerUpHandler);
     }
 
@@ -152,6 +160,12 @@ public class GuidePassEvent : MonoBehaviour, ICanvasRaycastFilter, IBeginDragHan
         {
             OnPointerUpEvent.Dispose();
             OnPointerUpEvent = null;
+        }
+
+        if (OnCanvasRaycastFilterEvent != null)
+        {
+            OnCanvasRaycastFilterEvent.Dispose();
+            OnCanvasRaycastFilterEvent = null;
         }
     }
 }

@@ -43,6 +43,8 @@ public class LotteryCardDrag : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        // Every press starts a new drag, measured from where it was pressed.
+        lastMousePosX = eventData.pressPosition.x;
         manager.isPress = true;
     }
 

@@ -75,5 +75,6 @@ public class TiledGizmo : MonoBehaviour
 			return;
 		}
 		luaFunc.Call();
+		luaFunc.Dispose();
     }
 }

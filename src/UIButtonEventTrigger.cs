@@ -148,14 +148,16 @@ public class UIButtonEventTrigger : EventTrigger
     /// </summary>
     public void SetupListener(TouchEventFitter fitter, LuaFunction func)
     {
+        // Another function replaces the last one, which is released first.
+        if (luafunction != func) Clear();
         luafunction = func;
 
 		// Every level registers the pointer events (CLICK's taps are presses and releases); only
 		// ALL adds the drag events.
 		if(fitter >= TouchEventFitter.CLICK)
 		{
-			// Dictionary.Add throws on a duplicate key, so a second call with the same kind of
-			// events fails unless Clear runs first.
+			// Dictionary.Add throws on a duplicate key, so a second call with the same function
+			// fails unless Clear runs first.
 			handlers.Add(TouchEventMode.POINTER_ENTER, luafunction);
 			handlers.Add(TouchEventMode.POINTER_EXIT, luafunction);
 			handlers.Add(TouchEventMode.POINTER_DOWN, luafunction);
