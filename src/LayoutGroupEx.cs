@@ -414,12 +414,12 @@ public class LayoutGroupEx : LayoutRule
 
             if (cornerX == 1)
             {
-                // Uses Row and Col, not the clamped actual counts used by SetCellsAlongAxis.
-                positionX = Row - 1 - positionX;
+                // Mirrors within the clamped grid, as SetCellsAlongAxis and the start offset do.
+                positionX = actualCellCountX - 1 - positionX;
             }
             if (cornerY == 1)
             {
-                positionY = Col - 1 - positionY;
+                positionY = actualCellCountY - 1 - positionY;
             }
             SetChildAlongAxis(rectChildren[i], 0, startOffest.x + ((cellSize[0] + spacing[0]) * positionX), cellSize[0]);
             SetChildAlongAxis(rectChildren[i], 1, startOffest.y + ((cellSize[1] + spacing[1]) * positionY), cellSize[1]);
@@ -704,12 +704,12 @@ public class LayoutGroupEx : LayoutRule
         {
             offest_t = offest.x;
             // Values beyond 0 to 1 mean the ScrollRect is pulled past its end; 0.2 is the
-            // overscroll threshold.
-            if (cornerX == 1 && offest_t > 1.2f)
+            // overscroll threshold. A list from the left ends at 1, one from the right at 0.
+            if (cornerX == 0 && offest_t > 1.2f)
             {
                 return true;
             }
-            else if (offest_t < -0.2f)
+            else if (cornerX == 1 && offest_t < -0.2f)
             {
                 return true;
             }
@@ -721,7 +721,7 @@ public class LayoutGroupEx : LayoutRule
             {
                 return true;
             }
-            else if (offest_t < -0.2f)
+            else if (cornerY == 0 && offest_t < -0.2f)
             {
                 return true;
             }

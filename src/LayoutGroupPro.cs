@@ -311,7 +311,7 @@ public class LayoutGroupPro : LayoutGroupEx
             if (width > baseCellSize.x)
             {
                 // Some full cards fit; one more is added for the edge cards.
-                m_ShowCount = Mathf.CeilToInt(width / (m_TransformSum * baseCellSize[0] + m_Spacing.x)) + 1;//1为左右两个
+                m_ShowCount = Mathf.CeilToInt(width / (baseCellSize[0] + m_Spacing.x)) + 1;//1为左右两个
             }
         }
 
@@ -355,9 +355,9 @@ public class LayoutGroupPro : LayoutGroupEx
             return;
         }
 
-        m_Leaves = m_Leaves / 2;
+        m_Leaves = Mathf.Max(1, m_Leaves / 2);
         // Rounds the leaf count down to even, so the gap splits evenly on both sides; 5 becomes 4.
-        // A value under 2 becomes 0 and the division gives infinity.
+        // A value under 2 becomes 2, one leaf each side.
         m_Leaves = m_Leaves * 2;
 
         m_Gap = containerWidth / m_Leaves;

@@ -485,15 +485,15 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 		{
 			if (direct == LayoutRule.Direction.Horizontal)
 			{
-				// Steps from the offset updated by the value-changed callback, so each frame moves
-				// one step from where the view is.
-				scrollRect.horizontalNormalizedPosition = offest.x + speed;
-				curValue = offest.x;
+				// Steps from its own last value, not the offset read back, so the loop ends even
+				// where the view cannot move (content that fits inside it).
+				scrollRect.horizontalNormalizedPosition = curValue + speed;
+				curValue += speed;
 			}
 			else
 			{
-				scrollRect.verticalNormalizedPosition = offest.y + speed;
-				curValue = offest.y;
+				scrollRect.verticalNormalizedPosition = curValue + speed;
+				curValue += speed;
 			}
 			yield return new WaitForEndOfFrame();
 			if (endValue > startValue)

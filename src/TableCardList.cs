@@ -223,7 +223,7 @@ public class TableCardList : ScrollRect
 		
 		// With 1-based indices, 10 total from index 4 and a show count of 5 gives 5 cells; from
 		// index 8 it gives the 3 remaining, 8 to 10.
-		int count = totalCellCount - startIndex > m_ShowCount ? m_ShowCount : totalCellCount - startIndex + 1;
+		int count = totalCellCount - startIndex >= m_ShowCount ? m_ShowCount : totalCellCount - startIndex + 1;
 		for (int i = 0; i < count; i ++)
 		{
 			tableCellAtIndex(i + startIndex);
@@ -240,7 +240,7 @@ public class TableCardList : ScrollRect
 		// reload cell
 		startIndex = 1;
 	
-		int count = totalCellCount - startIndex > m_ShowCount ? m_ShowCount : totalCellCount - startIndex + 1;
+		int count = totalCellCount - startIndex >= m_ShowCount ? m_ShowCount : totalCellCount - startIndex + 1;
 
 		// Scrolling is frozen while cells load one per frame, so offset changes cannot recycle
 		// half-built cells.
@@ -265,6 +265,20 @@ public class TableCardList : ScrollRect
 		
 		bAsyncLoading = false;
 		bInitCell = true;
+	}
+
+	protected override void OnEnable()
+	{
+		base.OnEnable();
+		// Deactivation stops AsyncLoadCell; the load is finished at once when the list is shown
+		// again.
+		if (bAsyncLoading)
+		{
+			Unfreeze();
+			bAsyncLoading = false;
+			bInitCell = true;
+			ReloadCells(true);
+		}
 	}
 	
 	// add script handle

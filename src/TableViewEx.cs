@@ -265,7 +265,7 @@ public class TableViewEx : ScrollViewEx, ITableViewEvent
         m_UsingQueue.Clear();
 
         // 加载可见Cell
-        int loadCount = (m_TotalCellCount - startIndex > m_ShowCount) ? m_ShowCount : m_TotalCellCount - startIndex + 1;
+        int loadCount = (m_TotalCellCount - startIndex >= m_ShowCount) ? m_ShowCount : m_TotalCellCount - startIndex + 1;
         for (int i = 0; i < loadCount; i++)
         {
             tableCellAtIndex(i + startIndex);
@@ -283,7 +283,7 @@ public class TableViewEx : ScrollViewEx, ITableViewEvent
         // Scrolling is blocked and any fling stopped while cells load one per frame; Unfreeze
         // restores it when the coroutine ends.
         this.Freeze();
-        int showCount = (m_TotalCellCount - startIndex) > m_ShowCount ? m_ShowCount : m_TotalCellCount - startIndex + 1;
+        int showCount = (m_TotalCellCount - startIndex) >= m_ShowCount ? m_ShowCount : m_TotalCellCount - startIndex + 1;
         scrollRect.StopMovement();
         this.bAsyncLoading = true;
         StartCoroutine(AsyncLoadCell(showCount, this.startIndex));
@@ -304,6 +304,18 @@ public class TableViewEx : ScrollViewEx, ITableViewEvent
         this.Unfreeze();
         this.bAsyncLoading = false;
         this.bInitCell = true;
+    }
+
+    protected void OnEnable()
+    {
+        // Deactivation stops AsyncLoadCell; the load is finished at once when the table is shown
+        // again.
+        if (bAsyncLoading)
+        {
+            this.Unfreeze();
+            this.bAsyncLoading = false;
+            ReloadCells(false);
+        }
     }
 
     // 重置滚动条

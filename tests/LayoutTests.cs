@@ -93,10 +93,27 @@ end");
         lua.GetFunction("Grid").Call(lg, "LowerRight");
         for (int i = 0; i < 5; i++) Assert.Equal(new Vector2(55 + 110 * (2 - i % 3), -57 - 110 * (1 - i / 3)), At(kids[i]));
 
+        // Two items in three columns from the right: the pair is mirrored within itself and stays
+        // centred in the content.
+        LayoutGroupEx pair = UI("pair", null, 0, 0).gameObject.AddComponent<LayoutGroupEx>();
+        pair.spacing = lg.spacing;
+        pair.padding = lg.padding;
+        RectTransform p0 = UI("p0", pair.transform, 0, 0), p1 = UI("p1", pair.transform, 0, 0);
+        lua.GetFunction("Grid").Call(pair, "UpperRight");
+        Assert.Equal(new Vector2(220, -57), At(p0));
+        Assert.Equal(new Vector2(110, -57), At(p1));
+
         RectTransform extra = UI("extra", null, 0, 0);
         Assert.Same(extra, lua.GetFunction("Insert").Call(lg, extra)[0]);
         Assert.Equal(new Vector2(165, -57), At(extra));
         Assert.Equal(new Vector2(275, -57), At(kids[1]));
+
+        // A horizontal list from the left ends on the right: a pull past 1.2 is its bottom, one
+        // past the start is not.
+        lua.DoString("function Bottom(lg, x, y) return lg:CheckScrollToBottom({x = x, y = y}) end");
+        LuaFunction bottom = lua.GetFunction("Bottom");
+        Assert.True((bool)bottom.Call(lg, 1.3, 0)[0]);
+        Assert.False((bool)bottom.Call(lg, -0.3, 0)[0]);
 
         // A long grid of 30 in 3 columns, 3 rows in view: index 10 starts row 3, which comes to the top.
         lg.layoutType = LayoutRule.LayoutType.TableView;
@@ -105,6 +122,9 @@ end");
         Assert.Equal(10.0, pos[1]);
         sr.verticalNormalizedPosition = (float)(double)pos[0];
         Assert.InRange(content.anchoredPosition.y, 7 + 110 * 2 + 100 + 0.1f, 7 + 110 * 3);
+        // A vertical list from the bottom starts at 0: a pull below it is not its bottom.
+        lg.startCorner = LayoutGroupEx.Corner.LowerLeft;
+        Assert.False((bool)bottom.Call(lg, 0, -0.3)[0]);
     }
 
     [Fact]
@@ -138,7 +158,12 @@ end");
         Assert.Equal("at1", Log(lua));
         Engine.RunFrame();
         Assert.Equal("at2", Log(lua));
+        // Hidden in the middle of its first load, the table finishes it when it is shown again.
+        sr.gameObject.SetActive(false);
+        Engine.RunFrame();
+        sr.gameObject.SetActive(true);
         Assert.True(Engine.RunUntil(() => !tv.IsAsyncLoading, 30));
+        Assert.True(sr.vertical);
         Assert.Equal(15, tv.usingQueue.Count);
         foreach (TableViewCell cell in tv.usingQueue)
             Assert.Equal(new Vector2(55 + 110 * ((cell.index - 1) % 3), -50 - 110 * ((cell.index - 1) / 3)), At(cell));
@@ -156,6 +181,11 @@ end");
         Assert.Same(cells[13], hits[0].gameObject);
         ExecuteEvents.ExecuteHierarchy(hits[0].gameObject, pointer, ExecuteEvents.pointerClickHandler);
         Assert.Equal("cell14 (UnityEngine.GameObject) 14", Log(lua));
+
+        // 16 items from the first: the 15 the view holds are built, not one more.
+        tv.SetTotalCellCount(16);
+        tv.ReloadData(true);
+        Assert.Equal(15, tv.usingQueue.Count);
     }
 
     [Fact]
@@ -174,7 +204,13 @@ end");
         list.SetCellSize(new Vector2(100, 150));
         list.SetTotalCellCount(20);
         list.ReloadData(true);
+        // Hidden in the middle of its first load, the list finishes it when it is shown again.
+        Engine.RunFrame();
+        list.gameObject.SetActive(false);
+        Engine.RunFrame();
+        list.gameObject.SetActive(true);
         Assert.True(Engine.RunUntil(() => !list.IsAsyncLoading, 30));
+        Assert.True(list.horizontal);
         Assert.Equal(11, list.usingQueue.Count);
         Assert.NotNull(list.usingQueue[0].GetComponent<UIDragEvent>());
 
@@ -200,6 +236,25 @@ end");
         list.horizontalNormalizedPosition = 0f;
         Assert.False(left.gameObject.activeSelf);
         Assert.True(right.gameObject.activeSelf);
+
+        // 12 cards from the first: the 11 shown are built, not one more.
+        list.SetTotalCellCount(12);
+        list.ReloadData(true);
+        Assert.Equal(11, list.usingQueue.Count);
+
+        // The gap from the spare width (600 less 3 full and 2 small cards) with a leaf count of 1
+        // splits it in two.
+        pro.bIsAutoLayoutGap = true;
+        pro.leaves = 1;
+        list.ReloadData(true);
+        Assert.Equal(127.5f, pro.gap);
+
+        // A view 200 wide takes 3 full cards (75 each) in part, one more for the edges, and the 2
+        // edge cards.
+        list.viewSize = new Vector2(200, 200);
+        list.ReloadData(true);
+        Assert.Equal(6, list.showCount);
+        Assert.Equal(6, list.usingQueue.Count);
     }
 
     [Fact]
@@ -271,6 +326,12 @@ function On(name) return function(data, offest) log[#log + 1] = name .. string.f
         sr.horizontalNormalizedPosition = 1f;
         Assert.True(one.activeSelf);
         Assert.False(two.activeSelf);
+
+        // With one item left the content fits the view, and an animation still comes to its end.
+        foreach (GameObject item in new[] { a, c, e }) sv.Remove(item);
+        sv.ReloadData(true);
+        sv.PlayContentOffestAnim(1f, 0.25f);
+        Assert.True(Engine.RunUntil(() => !sv.IsPlayAnim, 10));
     }
 
     [Fact]
