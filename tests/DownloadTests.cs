@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -164,6 +165,8 @@ public class DownloadTests
         Assert.Equal(b2, File.ReadAllBytes(AB("b2.ab")));
         Assert.Equal(new[] { "p:b1.ab:Assets/p/p.png:4:1", "q:b2.ab:Assets/q/q.png:5:1" }, File.ReadAllLines(AB("ablist.txt")));
         q.OnStopDown();
+        // The restart after the error started no second worker and poll, so stopping leaves no poll.
+        Assert.Empty((System.Collections.IList)typeof(Scheduler).GetField("schedules", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppManager.scheduler));
     }
 
     [Fact]

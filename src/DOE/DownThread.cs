@@ -39,8 +39,13 @@ namespace DOE
 		}
 
 
+		/// <summary>
+		/// A worker that was not stopped keeps running, so no second worker or poll is started.
+		/// </summary>
 		public void StartThread(Action<DownVO> saveback)
 		{
+			if (_thread != null)
+				return;
 			_isThreadEnd = false;
 			_saveback = saveback;
 			_thread =new Thread (ThreadDownForByte);
@@ -168,12 +173,16 @@ namespace DOE
 
 		/// <summary>
 		/// The poll is removed first so no save callback fires after stopping. Items left in
-		/// _backList stay queued.
+		/// _backList stay queued. It waits for the worker to end, so no write is cut short and a
+		/// restart does not run beside the old worker.
 		/// </summary>
 		public void StopThread()
 		{
 			AppManager.scheduler.removeSchedule (_scheduler);
 			_isThreadEnd = true;
+
+			if (_thread != null)
+				_thread.Join();
 
 			_thread = null;
 		}
