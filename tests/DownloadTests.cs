@@ -108,6 +108,9 @@ public class DownloadTests
         Assert.Equal("1.0.1:2", File.ReadAllText(AB("version.txt")));
         Assert.Equal("1.0.1:2", lua.DoString("V.f:RefreshPersistent() return V.f.curTxt")[0]);
         Assert.Equal(new object[] { false, false, "1.0.1:2" }, check());
+        s.Text("version.txt", "1.0.2:2");
+        Assert.Equal(new object[] { true, false, "1.0.2:2" }, check());
+        Assert.Equal("1.0.1:2", File.ReadAllText(AB("version.txt")));
         s.Dispose();
         Assert.Equal(new object[] { false, false, "" }, check());
     }

@@ -30,7 +30,7 @@ namespace DOE
             _serTime = VesionForNum(serstr);
             //如果streamtime比较大就全量更新
             //如果只是比当前大就热更新
-            if (_localTime > _serTime || _perTime < _serTime || _serTime == 0)
+            if (_localTime > _serTime || _localTime > _perTime || _serTime == 0)
             {
                 curTxt = string.Empty;
                 _perTime = 0;
