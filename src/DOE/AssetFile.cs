@@ -58,7 +58,7 @@ namespace DOE
 					string bundlename=_wwwTextFile.bundleMap[url];
 
 					string assetpath=_wwwTextFile.assetMap[url];
-					float size=Convert.ToSingle(_wwwTextFile.sizeMap[url]);
+					float size=Convert.ToSingle(_wwwTextFile.sizeMap[url], System.Globalization.CultureInfo.InvariantCulture);
 					int state=Convert.ToInt32(_wwwTextFile.hotStateMap[url]);
 					
 					

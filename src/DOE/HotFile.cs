@@ -55,7 +55,7 @@ namespace DOE
                     string assetname = keys[i];
                     string bundlename = _wwwTextFile.bundleMap[assetname];
                     string path = _wwwTextFile.assetMap[assetname];
-                    float size = Convert.ToSingle(_wwwTextFile.sizeMap[assetname]);
+                    float size = Convert.ToSingle(_wwwTextFile.sizeMap[assetname], System.Globalization.CultureInfo.InvariantCulture);
                     DownAssetVO downAsset = new DownAssetVO(assetname, bundlename, path, size, 1);
                     // Several assets can share one bundle; the first asset creates the entry and
                     // later ones are appended to the same DownTextVO.
