@@ -90,7 +90,8 @@ namespace DOE
 		}
 		
 		/// <summary>
-		/// Saves the server text as the persistent copy. Until then curTxt keeps the old one.
+		/// Saves the server text as the persistent copy. curTxt keeps the old one until a subclass
+		/// re-reads it (VersionFile.RefreshPersistent, HABFile.ResetPersistentFile).
 		/// </summary>
 		public  void DownFile()
 		{
