@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -107,6 +108,9 @@ public class DownloadTests
         Assert.Equal("1.0.1:2", File.ReadAllText(AB("version.txt")));
         Assert.Equal("1.0.1:2", lua.DoString("V.f:RefreshPersistent() return V.f.curTxt")[0]);
         Assert.Equal(new object[] { false, false, "1.0.1:2" }, check());
+        s.Text("version.txt", "1.0.2:2");
+        Assert.Equal(new object[] { true, false, "1.0.2:2" }, check());
+        Assert.Equal("1.0.1:2", File.ReadAllText(AB("version.txt")));
         s.Dispose();
         Assert.Equal(new object[] { false, false, "" }, check());
     }
@@ -164,6 +168,8 @@ public class DownloadTests
         Assert.Equal(b2, File.ReadAllBytes(AB("b2.ab")));
         Assert.Equal(new[] { "p:b1.ab:Assets/p/p.png:4:1", "q:b2.ab:Assets/q/q.png:5:1" }, File.ReadAllLines(AB("ablist.txt")));
         q.OnStopDown();
+        // The restart after the error started no second worker and poll, so stopping leaves no poll.
+        Assert.Empty((System.Collections.IList)typeof(Scheduler).GetField("schedules", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppManager.scheduler));
     }
 
     [Fact]
