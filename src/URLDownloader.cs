@@ -63,8 +63,8 @@ public class URLDownloader
     float _lastTimeoutTime;
 
     /// <summary>
-    /// Reads use the whole shared buffer, so each chunk is at most 20480 bytes (_flushSize); the
-    /// buffer is static and shared by every instance.
+    /// Reads use the whole buffer, so each chunk is at most 20480 bytes (_flushSize); each
+    /// instance reads into its own buffer.
     /// </summary>
     static int _bufferSize = 1024 * 10;
     /// <summary>
@@ -72,7 +72,7 @@ public class URLDownloader
     /// every 2 seconds.
     /// </summary>
     static int _flushSize = _bufferSize * 2;
-    static byte[] bufferRead = new byte[_flushSize];
+    byte[] bufferRead = new byte[_flushSize];
 
     uint _scheHandle;
     bool _flush;
@@ -159,14 +159,11 @@ public class URLDownloader
     /// <param name="nowDownloaded">Now downloaded.</param>
     bool urlDownloaderProgressFunc(int totalToDownload, int nowDownloaded)
     {
-        if (totalToDownload <= 0)
-        {
-            return false;
-        }
-        // Hundredths of a percent: 5120 of 20480 bytes gives 2500. New messages are only built
-        // when this value changes.
-        int percent = (int)(((double)nowDownloaded / totalToDownload) * 10000);
-        if (_percent != percent)
+        // Hundredths of a percent: 5120 of 20480 bytes gives 2500; 0 while the length is unknown.
+        // New messages are only built when this value changes or the length is unknown, so the
+        // received bytes still reset the timeout clock.
+        int percent = totalToDownload <= 0 ? 0 : (int)(((double)nowDownloaded / totalToDownload) * 10000);
+        if (_percent != percent || totalToDownload <= 0)
         {
             _percent = percent;
             _msgMutex.WaitOne();
@@ -266,8 +263,8 @@ public class URLDownloader
         request.ReadWriteTimeout = 15*1000;
         // Files over int.MaxValue bytes overflow this cast and send a wrong range.
         int fileLenInt = (int)fileLen;
-        // Asks for the bytes after those already on disk; a 206 reply is appended, a 200 reply is
-        // appended as well.
+        // Asks for the bytes after those already on disk; a 206 reply is appended, a 200 reply (the
+        // whole file) replaces them.
         request.AddRange(fileLenInt);
         try{
         request.BeginGetResponse(new AsyncCallback(
@@ -288,18 +285,24 @@ public class URLDownloader
                 if (response.StatusCode != HttpStatusCode.OK
                     && response.StatusCode != HttpStatusCode.PartialContent)
 				{
+                    response.Close();
                     _webError();
 					return ;
 				}
 
-				// ContentLength is only the remaining part when resuming, while recvLen starts at
-				// the bytes already on disk, so the percentage can pass 10000.
-				int dataLen = (int)response.ContentLength;
+				if (response.StatusCode == HttpStatusCode.OK)
+				{
+					fileLen = 0;
+				}
+				// ContentLength is only the remaining part when resuming, so the bytes already on
+				// disk are added to it, as recvLen starts at them; -1 stays for an unknown length.
+				int dataLen = response.ContentLength < 0 ? -1 : (int)(response.ContentLength + fileLen);
 				int recvLen = (int)fileLen;
                 FileStream fs1 = File.Open(fileFullname,
                     FileMode.OpenOrCreate,
                     FileAccess.ReadWrite);
-                // Writes go to the end so received bytes follow what is already on disk.
+                // Writes go to the end so received bytes follow what is kept on disk.
+                fs1.SetLength(fileLen);
                 fs1.Seek(0, SeekOrigin.End);
                 Stream responseStream = null;
 
@@ -314,11 +317,6 @@ public class URLDownloader
                             {
                                 fs1.Write(bufferRead, 0, n);
                                 recvLen += n;
-                                
-                                // The next read starts before the progress call and flush, so the
-                                // shared buffer is being refilled while those run.
-                                responseStream.BeginRead(bufferRead, 0, bufferRead.Length,
-                                    ReadCallback, req);
 								urlDownloaderProgressFunc(dataLen, recvLen);
 								if(_flush)
 								{
@@ -326,12 +324,18 @@ public class URLDownloader
 									fs1.Flush();
 									_flush = false;
 								}
+                                
+                                // The next read starts after the write and flush, so no two
+                                // callbacks use the file at once.
+                                responseStream.BeginRead(bufferRead, 0, bufferRead.Length,
+                                    ReadCallback, req);
                             }
                             else
                             {
-                                // A read of zero bytes ends the stream; the file is disposed
-                                // before success is queued.
+                                // A read of zero bytes ends the stream; the file and the
+                                // response are closed before success is queued.
                                 fs1.Dispose();
+                                response.Close();
                                 urlDownloaderProgressFunc(dataLen, recvLen);
                                 _pushMessage(() => 
                                     {
@@ -342,6 +346,7 @@ public class URLDownloader
                         catch (Exception e)
                         {
                             fs1.Close();
+                            response.Close();
                             _webError();
                             return ;
                         }
@@ -355,6 +360,7 @@ public class URLDownloader
 					catch(Exception e)
 					{
                     fs1.Close();
+                    response.Close();
                     _webError();
 				}
             }), request);
@@ -393,6 +399,7 @@ public class URLDownloader
     void _onDownloadTimeout()
     {
         _shuntDown();
+        _notifyLua("error", 0);
         Debug.LogFormat("Timeout!!!");
     }
 

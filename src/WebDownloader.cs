@@ -5,9 +5,9 @@ using System.Security.Cryptography;
 using UnityEngine;
 
 /// <summary>
-/// Downloads a queue of files through URLDownloader, one at a time because every URLDownloader
-/// reads into the same static buffer. A file is named by its MD5 as the bundle lists name bundles
-/// ("hash.assetsbundle" or "hash_x.assetsbundle"), which CheckMd5 checks it against.
+/// Downloads a queue of files through URLDownloader, one at a time. A file is named by its MD5 as
+/// the bundle lists name bundles ("hash.assetsbundle" or "hash_x.assetsbundle"), which CheckMd5
+/// checks it against.
 /// </summary>
 public class WebDownloader
 {

@@ -25,12 +25,7 @@ public class DownloadTests
 
         public Server()
         {
-            var t = new TcpListener(IPAddress.Loopback, 0);
-            t.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port + "/";
-            t.Stop();
-            _l.Prefixes.Add(Url);
-            _l.Start();
+            Url = Listen(_l);
             Task.Run(Loop);
         }
 
@@ -63,6 +58,41 @@ public class DownloadTests
             byte[] raw = Encoding.UTF8.GetBytes(text), block = new byte[K4os.Compression.LZ4.LZ4Codec.MaximumOutputSize(raw.Length)];
             Put(path, block.Take(K4os.Compression.LZ4.LZ4Codec.Encode(raw, block)).ToArray());
         }
+        public void Dispose() { _l.Close(); }
+    }
+
+    /// <summary>Starts the listener on a free port of 127.0.0.1; gives its URL.</summary>
+    static string Listen(HttpListener l)
+    {
+        var t = new TcpListener(IPAddress.Loopback, 0);
+        t.Start();
+        string url = "http://127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port + "/";
+        t.Stop();
+        l.Prefixes.Add(url);
+        l.Start();
+        return url;
+    }
+
+    /// <summary>A server on 127.0.0.1 that gives each request, on its own task, to the answer it was made with.</summary>
+    sealed class AnswerServer : IDisposable
+    {
+        public readonly string Url;
+        readonly HttpListener _l = new HttpListener();
+
+        public AnswerServer(Action<HttpListenerContext> answer)
+        {
+            Url = Listen(_l);
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    HttpListenerContext c;
+                    try { c = await _l.GetContextAsync(); } catch { return; }
+                    _ = Task.Run(() => { try { answer(c); c.Response.Close(); } catch { } });
+                }
+            });
+        }
+
         public void Dispose() { _l.Close(); }
     }
 
@@ -184,6 +214,57 @@ public class DownloadTests
             Assert.Equal(data, File.ReadAllBytes(dir + name));
         }
         Assert.Contains("f.bin bytes=20000-", s.Ranges);
+        // Two at once, their chunks sent at the same moments: each file gets its own bytes.
+        byte[] a = Bytes(400000, 6), b = Bytes(400000, 7);
+        var both = new Barrier(2);
+        using (var pair = new AnswerServer(c =>
+        {
+            byte[] body = c.Request.Url.AbsolutePath == "/a" ? a : b;
+            c.Response.ContentLength64 = body.Length;
+            for (int i = 0; i < body.Length; i += 1000)
+            {
+                both.SignalAndWait(5000);
+                c.Response.OutputStream.Write(body, i, 1000);
+            }
+        }))
+        {
+            var d1 = new URLDownloader();
+            var d2 = new URLDownloader();
+            d1.setDownloadInfo(pair.Url + "a", dir, "a.bin", true);
+            d2.setDownloadInfo(pair.Url + "b", dir, "b.bin", true);
+            d1.launchDonwload();
+            d2.launchDonwload();
+            Assert.True(Run(() => !d1.isRunning && !d2.isRunning));
+            Assert.Equal(a, File.ReadAllBytes(dir + "a.bin"));
+            Assert.Equal(b, File.ReadAllBytes(dir + "b.bin"));
+        }
+        // A server that ignores the range answers 200 with the whole file, which replaces the part on disk.
+        using (var whole = new AnswerServer(c => c.Response.OutputStream.Write(data)))
+        {
+            File.WriteAllBytes(dir + "part2.bin", data.Take(20000).ToArray());
+            var d = new URLDownloader();
+            d.setDownloadInfo(whole.Url + "f.bin", dir, "part2.bin", true);
+            d.launchDonwload();
+            Assert.True(Run(() => !d.isRunning));
+            Assert.Equal(data, File.ReadAllBytes(dir + "part2.bin"));
+        }
+        // No length given and chunks 13 s apart: the download runs on past 25 s to the end.
+        using (var slow = new AnswerServer(c =>
+        {
+            c.Response.SendChunked = true;
+            for (int i = 0; i < 30000; i += 10000)
+            {
+                if (i > 0) Thread.Sleep(13000);
+                c.Response.OutputStream.Write(data, i, 10000);
+            }
+        }))
+        {
+            var d = new URLDownloader();
+            d.setDownloadInfo(slow.Url + "f.bin", dir, "slow.bin", true);
+            d.launchDonwload();
+            Assert.True(Engine.RunUntil(() => { Thread.Sleep(2); return !d.isRunning; }, 30000));
+            Assert.Equal(data.Take(30000), File.ReadAllBytes(dir + "slow.bin"));
+        }
     }
 
     [Fact]
