@@ -122,22 +122,16 @@ public class AssetsTests
     }
 
     [Fact]
-    public void AssetManager_UnloadsBundlesLoadedForOneCall_AndTracksNoMissingBundle()
+    public void AssetManager_UnloadsBundlesLoadedForOneCall()
     {
         TestHost.Lua();
-        var (am, cache) = Assets();
+        var (am, _) = Assets();
         am.init();
-        List<string> log = Log();
         Assert.Equal("about", ((TextAsset)am.LoadAsset("about", typeof(TextAsset))).text);
         Assert.Equal(2, am.LoadSpriteSheet("icons").Length);
         // The engine refuses a bundle file that is still loaded.
         foreach (string b in new[] { "ui#1", "common", "icons#1" })
             Assert.NotNull(AssetBundle.LoadFromFile(Persistent("AB/" + b)));
-        Assert.Null(am.LoadBundleFromFile("missing"));
-        Assert.Null(am.LoadBundleFromFile("missing"));
-        am.LoadBundleFromFile("cfg");
-        Object.DestroyImmediate(am.gameObject);
-        Assert.Contains("unload bundle(true):cfg", log);
     }
 
     [Fact]

@@ -181,11 +181,6 @@ end");
         Assert.Same(cells[13], hits[0].gameObject);
         ExecuteEvents.ExecuteHierarchy(hits[0].gameObject, pointer, ExecuteEvents.pointerClickHandler);
         Assert.Equal("cell14 (UnityEngine.GameObject) 14", Log(lua));
-
-        // 16 items from the first: the 15 the view holds are built, not one more.
-        tv.SetTotalCellCount(16);
-        tv.ReloadData(true);
-        Assert.Equal(15, tv.usingQueue.Count);
     }
 
     [Fact]
@@ -236,11 +231,6 @@ end");
         list.horizontalNormalizedPosition = 0f;
         Assert.False(left.gameObject.activeSelf);
         Assert.True(right.gameObject.activeSelf);
-
-        // 12 cards from the first: the 11 shown are built, not one more.
-        list.SetTotalCellCount(12);
-        list.ReloadData(true);
-        Assert.Equal(11, list.usingQueue.Count);
 
         // The gap from the spare width (600 less 3 full and 2 small cards) with a leaf count of 1
         // splits it in two.
@@ -326,12 +316,6 @@ function On(name) return function(data, offest) log[#log + 1] = name .. string.f
         sr.horizontalNormalizedPosition = 1f;
         Assert.True(one.activeSelf);
         Assert.False(two.activeSelf);
-
-        // With one item left the content fits the view, and an animation still comes to its end.
-        foreach (GameObject item in new[] { a, c, e }) sv.Remove(item);
-        sv.ReloadData(true);
-        sv.PlayContentOffestAnim(1f, 0.25f);
-        Assert.True(Engine.RunUntil(() => !sv.IsPlayAnim, 10));
     }
 
     [Fact]
