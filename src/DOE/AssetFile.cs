@@ -54,16 +54,16 @@ namespace DOE
 
 					DownTextVO dvo=new DownTextVO();
 
-					string url =keys[i];
-					string bundlename=_wwwTextFile.bundleMap[url];
+					string assetname =keys[i];
+					string bundlename=_wwwTextFile.bundleMap[assetname];
 
-					string assetpath=_wwwTextFile.assetMap[url];
-					float size=Convert.ToSingle(_wwwTextFile.sizeMap[url], System.Globalization.CultureInfo.InvariantCulture);
-					int state=Convert.ToInt32(_wwwTextFile.hotStateMap[url]);
+					string assetpath=_wwwTextFile.assetMap[assetname];
+					float size=Convert.ToSingle(_wwwTextFile.sizeMap[assetname], System.Globalization.CultureInfo.InvariantCulture);
+					int state=Convert.ToInt32(_wwwTextFile.hotStateMap[assetname]);
 					
 					
 					
-					DownAssetVO assetvo=new DownAssetVO(url,bundlename,assetpath,size,state);
+					DownAssetVO assetvo=new DownAssetVO(assetname,bundlename,assetpath,size,state);
 					
 					
 					//bundle没有下载 并且 不是服务器最新bundle
