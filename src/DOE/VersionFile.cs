@@ -20,11 +20,11 @@ namespace DOE
 
         protected override bool isBackParam()
         {
-            // Field names are crossed: resTxt feeds _localTime while curTxt feeds _perTime.
-            string perstr = resTxt.Split(':')[0];
+            // resTxt feeds _localTime while curTxt feeds _perTime.
+            string resstr = resTxt.Split(':')[0];
             string curstr = curTxt.Split(':')[0];
             string serstr = serverTxt.Split(':')[0];
-            _localTime = VesionForNum(perstr);
+            _localTime = VesionForNum(resstr);
 
             _perTime = VesionForNum(curstr);
             _serTime = VesionForNum(serstr);
