@@ -23,7 +23,7 @@ namespace DOE
 		public DownVO (string ip, DownTextVO downtextvo)
 		{
 
-			state = 0;
+			state = DownState.STATE_INIT;
 			this.downtextvo = downtextvo;
 			bundlename=downtextvo.bundlename;
 			this.ip = ip;
