@@ -127,7 +127,7 @@ namespace DOE
 		 {
 			  try{
                      string cptxt = downAssetvo.txtLine;
-				     string dtt=_bundleTxtName;
+				     string txtName=_bundleTxtName;
                     
                     
 
@@ -139,8 +139,8 @@ namespace DOE
 
 
 
-				if (!string.IsNullOrEmpty (dtt))
-					assetbundlename = PathUtil.Combine (assetbundlename, dtt);
+				if (!string.IsNullOrEmpty (txtName))
+					assetbundlename = PathUtil.Combine (assetbundlename, txtName);
 				
 				// With no persistent path, the record path stays relative.
 				string configFile =PersistentFileUtil.PERSISTENT_ASSETS_PATH!=null?PathUtil.Combine(PersistentFileUtil.PERSISTENT_ASSETS_PATH,assetbundlename):assetbundlename;
