@@ -37,8 +37,7 @@ namespace DOE {
 			// Backslashes become slashes and the streaming-assets prefix is removed, because both
 			// lookups below expect a path relative to the assets root.
 			string newFilename = filename.Replace("\\","/").Replace(StreamingFileUtil.STREAMING_FILE_ASSETS_PATH+"/",string.Empty);
-			var fileExit = GetAPKFileOffsetLength (Application.dataPath, newFilename, out offset, out length);
-			return fileExit;
+			return GetAPKFileOffsetLength (Application.dataPath, newFilename, out offset, out length);
 		}
 
 		public static bool GetAPKFileOffsetLength(string zipFilePath, string fileName, out long offset, out long length)
