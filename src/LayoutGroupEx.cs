@@ -562,8 +562,6 @@ public class LayoutGroupEx : LayoutRule
         int cellsPerMainAxis = 0;
         float depthCount = 1;
 
-        Vector2 startOffest = CalulateStartOffest();
-
         if (startAxis == Axis.Horizontal)
         {
             cellsPerMainAxis = Row;

@@ -161,9 +161,7 @@ public class LayoutGroupPro : LayoutGroupEx
 
         if (visualPosition >= startIndex)
         {
-            float tVisualPosition = visualPosition;
-            float tindex = index;
-            tVisualPosition = visualPosition - Mathf.FloorToInt(visualPosition);
+            float tVisualPosition = visualPosition - Mathf.FloorToInt(visualPosition);
             float scaleAdder = tVisualPosition * cellSize[0] * m_MinScale;
             scale = tVisualPosition * (m_MaxScale - m_MinScale) + m_MinScale;
             // Entering the full-size zone, the card grows from min to max scale by its fraction of
@@ -187,8 +185,7 @@ public class LayoutGroupPro : LayoutGroupEx
         {
             // Right of the zone the draw order reverses so nearer cards stay on top.
             cell.transform.SetSiblingIndex(m_ShowCount - Mathf.CeilToInt(visualPosition));
-            float tVisualPosition = visualPosition;
-            tVisualPosition = visualPosition - Mathf.FloorToInt(visualPosition);
+            float tVisualPosition = visualPosition - Mathf.FloorToInt(visualPosition);
             float xAdder = 0;
             if (tVisualPosition == 0f)
             {
@@ -294,7 +291,6 @@ public class LayoutGroupPro : LayoutGroupEx
     public override int CaculateShowingCellCount()
     {
         float containerWidth = viewSize.x;
-        float containerHeight = viewSize.y;
         float width = containerWidth - padding.horizontal;
 
         //1- 判断是否小于一张纸
@@ -343,10 +339,8 @@ public class LayoutGroupPro : LayoutGroupEx
     //根据变形cell的个数，计算需要的间距
     protected virtual void AutoLayoutGap()
     {
-        float containerWidth = viewSize.x;
-
         // Width left after the full cards, both shrunken edge cards and their spacing.
-        containerWidth = viewSize.x - (m_TransformSum * baseCellSize[0] + 2f * cellSize[0] * m_MinScale + (m_TransformSum + 1) * m_Spacing.x);
+        float containerWidth = viewSize.x - (m_TransformSum * baseCellSize[0] + 2f * cellSize[0] * m_MinScale + (m_TransformSum + 1) * m_Spacing.x);
 
         if (containerWidth <= 0)
         {
@@ -365,8 +359,7 @@ public class LayoutGroupPro : LayoutGroupEx
 
     private float getStartIndex()
     {
-        float containerWidth = viewSize.x;
-        containerWidth = viewSize.x - (m_TransformSum * baseCellSize[0] + 2f * cellSize[0] * m_MinScale + (m_TransformSum + 1) * m_Spacing.x);
+        float containerWidth = viewSize.x - (m_TransformSum * baseCellSize[0] + 2f * cellSize[0] * m_MinScale + (m_TransformSum + 1) * m_Spacing.x);
 
         if (containerWidth <= 0)
         {

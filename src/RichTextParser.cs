@@ -321,10 +321,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         foreach (Match match in RichTextConst.HypefRegex.Matches(str))
         {
             newString.Append(str.Substring(index, match.Index - index));
-            Group group = match.Groups[1];
             //转化字符串 <a hypef..><../a>
-            string str0 = string.Empty;
-            str0 = "<color=#" + match.Groups[3].Value + ">" + match.Groups[4].Value + "</color>";
+            string str0 = "<color=#" + match.Groups[3].Value + ">" + match.Groups[4].Value + "</color>";
             HypefInfo hypef = new HypefInfo
             {
                 startIndex = newString.Length * 4,
@@ -356,10 +354,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         foreach (Match match in RichTextConst.UnderLineRegex.Matches(str))
         {
             newString.Append(str.Substring(index, match.Index - index));
-            Group group = match.Groups[1];
             //转化字符串 <a hypef..><../a>
-            string str0 = string.Empty;
-            str0 =  "<color=#" + match.Groups[1].Value + ">" + match.Groups[2].Value + "</color>";
+            string str0 =  "<color=#" + match.Groups[1].Value + ">" + match.Groups[2].Value + "</color>";
             // The links after this underline move back by what its tags lose.
             foreach (var hypef in m_HypefInfos)
             {

@@ -560,7 +560,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 	{
 		if (events.ContainsKey(HandlerEvent.SCROLLVIEW_END_DRAG))
 		{	
-			object[] returnValue = events[HandlerEvent.SCROLLVIEW_END_DRAG].Call(eventData, offest);
+			events[HandlerEvent.SCROLLVIEW_END_DRAG].Call(eventData, offest);
 		}
 	}
 
@@ -568,7 +568,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 	{
 		if (events.ContainsKey(HandlerEvent.SCROLLVIEW_BEGIN_DRAG))
 		{
-			object[] returnValue = events[HandlerEvent.SCROLLVIEW_BEGIN_DRAG].Call(eventData, offest);
+			events[HandlerEvent.SCROLLVIEW_BEGIN_DRAG].Call(eventData, offest);
 		}
 	}
 
@@ -576,7 +576,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 	{
 		if (events.ContainsKey(HandlerEvent.SCROLLVIEW_SCROLLING))
 		{
-			object[] returnValue = events[HandlerEvent.SCROLLVIEW_SCROLLING].Call(eventData, offest);
+			events[HandlerEvent.SCROLLVIEW_SCROLLING].Call(eventData, offest);
 		}
 	}
 
@@ -584,7 +584,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 	{
 		if (events.ContainsKey(HandlerEvent.SCROLLVIEW_DROP))
 		{
-			object[] returnValue = events[HandlerEvent.SCROLLVIEW_DROP].Call(eventData, offest);
+			events[HandlerEvent.SCROLLVIEW_DROP].Call(eventData, offest);
 		}
 	}
 
@@ -595,7 +595,7 @@ public class ScrollViewEx : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 	{
 		if (events.ContainsKey(HandlerEvent.SCROLLVIEW_SCROLLING))
 		{
-			object[] returnValue = events[HandlerEvent.SCROLLVIEW_SCROLLING].Call(eventData, offest);
+			events[HandlerEvent.SCROLLVIEW_SCROLLING].Call(eventData, offest);
 		}
 	}
 

@@ -585,7 +585,7 @@ public class TableCardList : ScrollRect
 	{
 		if (m_Events.ContainsKey(HandlerEvent.TABLEVIEW_CELL_RECYCLE))
 		{
-			object[] returnValue = m_Events[HandlerEvent.TABLEVIEW_CELL_RECYCLE].Call(index);
+			m_Events[HandlerEvent.TABLEVIEW_CELL_RECYCLE].Call(index);
 		}
 	}
 

@@ -424,7 +424,7 @@ public class TableViewEx : ScrollViewEx, ITableViewEvent
         if (this.events.ContainsKey(HandlerEvent.TABLEVIEW_TOUCHED))
         {
             GameObject cell = this.GetCellByIndex(index).gameObject;
-            object[] objs = this.events[HandlerEvent.TABLEVIEW_TOUCHED].Call(cell, index);
+            this.events[HandlerEvent.TABLEVIEW_TOUCHED].Call(cell, index);
         }
     }
 
