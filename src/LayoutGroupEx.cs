@@ -498,13 +498,13 @@ public class LayoutGroupEx : LayoutRule
             // Clamped so a grid with fewer items than columns is measured by the items it has; 3
             // items in 5 columns count as 3 wide.
             actualCellCountX = Mathf.Clamp(col, 1, totalCount);
-            actualCellCountY = Mathf.Clamp(row, 1, Mathf.CeilToInt(totalCount * 1f / (float)cols));
+            actualCellCountY = Mathf.Clamp(row, 1, Mathf.CeilToInt(totalCount * 1f / cols));
         }
         else
         {
             cols = row;
             actualCellCountY = Mathf.Clamp(row, 1, totalCount);
-            actualCellCountX = Mathf.Clamp(col, 1, Mathf.CeilToInt(totalCount * 1f / (float)cols));
+            actualCellCountX = Mathf.Clamp(col, 1, Mathf.CeilToInt(totalCount * 1f / cols));
         }
 
         // Names are swapped on purpose: Col stores rows and Row stores columns, and callers read

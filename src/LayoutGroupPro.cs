@@ -209,7 +209,7 @@ public class LayoutGroupPro : LayoutGroupEx
         }
 
         // Cards past the show count are hidden, not moved.
-        if (visualPosition > showCount && ((Component)cell).gameObject.activeSelf)
+        if (visualPosition > showCount && cell.gameObject.activeSelf)
         {
             cell.gameObject.SetActive(false);
         }

@@ -431,10 +431,10 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             textureInfo.uv = new Vector2[4];
             // UV is the sprite rect divided by the atlas texture size, for example x 64 on a 256
             // wide texture gives 0.25.
-            textureInfo.uv[0] = new Vector2(((float)r.x) / Originalsize.x, ((float)r.y) / Originalsize.y);
-            textureInfo.uv[1] = new Vector2(((float)(r.x + r.width)) / Originalsize.x, ((float)(r.y + r.height)) / Originalsize.y);
-            textureInfo.uv[2] = new Vector2(((float)(r.x + r.width)) / Originalsize.x, ((float)r.y) / Originalsize.y);
-            textureInfo.uv[3] = new Vector2(((float)r.x) / Originalsize.x, ((float)(r.y + r.height)) / Originalsize.y);
+            textureInfo.uv[0] = new Vector2(r.x / Originalsize.x, r.y / Originalsize.y);
+            textureInfo.uv[1] = new Vector2((r.x + r.width) / Originalsize.x, (r.y + r.height) / Originalsize.y);
+            textureInfo.uv[2] = new Vector2((r.x + r.width) / Originalsize.x, r.y / Originalsize.y);
+            textureInfo.uv[3] = new Vector2(r.x / Originalsize.x, (r.y + r.height) / Originalsize.y);
             textureInfo.triangles = new int[6];
             m_TextureInfos.Add(textureInfo);
         }

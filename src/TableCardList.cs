@@ -354,7 +354,7 @@ public class TableCardList : ScrollRect
 			return cell;
 		}
 		
-		GameObject item = (GameObject) Instantiate(m_Cell);
+		GameObject item = Instantiate(m_Cell);
 		cell = item.GetComponent<TableViewCell>();
 		if (cell == null)
 		{
