@@ -491,20 +491,20 @@ public class LayoutGroupEx : LayoutRule
             }
         }
 
-        int cols = 0;
+        int cellsPerMainAxis = 0;
         if (startAxis == Axis.Horizontal)
         {
-            cols = col;
+            cellsPerMainAxis = col;
             // Clamped so a grid with fewer items than columns is measured by the items it has; 3
             // items in 5 columns count as 3 wide.
             actualCellCountX = Mathf.Clamp(col, 1, totalCount);
-            actualCellCountY = Mathf.Clamp(row, 1, Mathf.CeilToInt(totalCount * 1f / cols));
+            actualCellCountY = Mathf.Clamp(row, 1, Mathf.CeilToInt(totalCount * 1f / cellsPerMainAxis));
         }
         else
         {
-            cols = row;
+            cellsPerMainAxis = row;
             actualCellCountY = Mathf.Clamp(row, 1, totalCount);
-            actualCellCountX = Mathf.Clamp(col, 1, Mathf.CeilToInt(totalCount * 1f / cols));
+            actualCellCountX = Mathf.Clamp(col, 1, Mathf.CeilToInt(totalCount * 1f / cellsPerMainAxis));
         }
 
         // Names are swapped on purpose: Col stores rows and Row stores columns, and callers read
@@ -672,20 +672,20 @@ public class LayoutGroupEx : LayoutRule
         float leftWidth = Mathf.Max(0, rectTransform.rect.width - viewSize.x + rectTransform.anchoredPosition.x - startOffest.x);
         // For right-start corners the offset is measured from the right edge of the content,
         // otherwise from the left by the leftward scroll.
-        int cellOffestY = cornerX == 1 ? Mathf.FloorToInt(leftWidth / (cellSize.x + spacing.x)) : Mathf.FloorToInt(Mathf.Abs(Mathf.Min(0, rectTransform.anchoredPosition.x) + startOffest.x) / (cellSize.x + spacing.x));
+        int cellOffestX = cornerX == 1 ? Mathf.FloorToInt(leftWidth / (cellSize.x + spacing.x)) : Mathf.FloorToInt(Mathf.Abs(Mathf.Min(0, rectTransform.anchoredPosition.x) + startOffest.x) / (cellSize.x + spacing.x));
         float leftHeight = Mathf.Max(0, rectTransform.rect.height - viewSize.y - rectTransform.anchoredPosition.y - startOffest.y);
         // Positive anchored y means scrolled down for top-start grids; bottom-start grids measure
         // from the remaining height.
-        int cellOffestX = cornerY == 1 ? Mathf.FloorToInt(leftHeight / (cellSize.y + spacing.y)) : Mathf.FloorToInt((Mathf.Max(0, rectTransform.anchoredPosition.y) - startOffest.y) / (cellSize.y + spacing.y));
+        int cellOffestY = cornerY == 1 ? Mathf.FloorToInt(leftHeight / (cellSize.y + spacing.y)) : Mathf.FloorToInt((Mathf.Max(0, rectTransform.anchoredPosition.y) - startOffest.y) / (cellSize.y + spacing.y));
 
         switch (direct)
         {
             case Direction.Horizontal:
-                curIndex.x = cellOffestY; break;
+                curIndex.x = cellOffestX; break;
             case Direction.Vertical:
-                curIndex.y = cellOffestX; break;
+                curIndex.y = cellOffestY; break;
             case Direction.All:
-                curIndex.x = cellOffestY; curIndex.y = cellOffestX; break;
+                curIndex.x = cellOffestX; curIndex.y = cellOffestY; break;
         }
 
         return curIndex;

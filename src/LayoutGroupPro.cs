@@ -272,8 +272,8 @@ public class LayoutGroupPro : LayoutGroupEx
     {
         Vector2 curIndex = Vector2.zero;
         Vector2 startOffest = CalulateStartOffest();
-        int cellOffestY = Mathf.CeilToInt((Mathf.Min(0, rectTransform.anchoredPosition.x) - startOffest.x) / (m_Gap + spacing.x));
-        curIndex.x = cellOffestY;
+        int cellOffestX = Mathf.CeilToInt((Mathf.Min(0, rectTransform.anchoredPosition.x) - startOffest.x) / (m_Gap + spacing.x));
+        curIndex.x = cellOffestX;
         return curIndex;
     }
 

@@ -127,12 +127,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         cachedTextGenerator.Populate(m_Content, settings);
         Rect rect = rectTransform.rect;
         Vector2 textAnchorPivot = GetTextAnchorPivot(alignment);
-        Vector2 zero = Vector2.zero;
-        zero.x = textAnchorPivot.x == 1 ? rect.xMax : rect.xMin;
-        zero.y = textAnchorPivot.y == 0 ? rect.yMin : rect.yMax;
+        Vector2 refPoint = Vector2.zero;
+        refPoint.x = textAnchorPivot.x == 1 ? rect.xMax : rect.xMin;
+        refPoint.y = textAnchorPivot.y == 0 ? rect.yMin : rect.yMax;
         // Offset needed to snap the anchor corner to a whole pixel; when it is zero the cheaper
         // loop without the shift is used.
-        Vector2 vector3 = PixelAdjustPoint(zero) - zero;
+        Vector2 roundingOffset = PixelAdjustPoint(refPoint) - refPoint;
         IList<UIVertex> verts = cachedTextGenerator.verts;
         float unitsPerPixel = 1 / pixelsPerUnit;
         //Last 4 verts are always a new line... (\n)
@@ -159,7 +159,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             }
         }
 
-        if (vector3 != Vector2.zero)
+        if (roundingOffset != Vector2.zero)
         {
             for (int j = 0; j < vertCount; ++j)
             {
@@ -167,8 +167,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
                 int tempVertsIndex = j & 3;
                 m_TempVerts[tempVertsIndex] = verts[j];
                 m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
-                m_TempVerts[tempVertsIndex].position.x += vector3.x;
-                m_TempVerts[tempVertsIndex].position.y += vector3.y;
+                m_TempVerts[tempVertsIndex].position.x += roundingOffset.x;
+                m_TempVerts[tempVertsIndex].position.y += roundingOffset.y;
                 if (tempVertsIndex == 3)
                     toFill.AddUIVertexQuad(m_TempVerts);
             }
@@ -404,12 +404,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             vert = new UIVertex();
             // Anchors on the fourth vertex of the picture's character quad; pictures beyond the
             // mesh are skipped.
-            int count = m_QuadPicInfos[i].index * 4 + 3;
-            if (count >= toFill.currentVertCount)
+            int vertIndex = m_QuadPicInfos[i].index * 4 + 3;
+            if (vertIndex >= toFill.currentVertCount)
             {
                 continue;
             }
-            toFill.PopulateUIVertex(ref vert, count);
+            toFill.PopulateUIVertex(ref vert, vertIndex);
             textureInfo.textpos = vert.position;
             textureInfo.vertices = new Vector3[4];
             textureInfo.vertices[0] = new Vector3(0f, 0, 0) + textureInfo.textpos;
@@ -446,12 +446,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         {
             UIVertex vert;
             vert = new UIVertex();
-            int count = m_QuadPicInfos[i].index * 4 + 3;
-            if (count >= toFill.currentVertCount)
+            int vertIndex = m_QuadPicInfos[i].index * 4 + 3;
+            if (vertIndex >= toFill.currentVertCount)
             {
                 continue;
             }
-            toFill.PopulateUIVertex(ref vert, count);
+            toFill.PopulateUIVertex(ref vert, vertIndex);
             GameObject imgObj = new GameObject("img");//获取挂载保存图片的对象
             Image img = imgObj.AddComponent<Image>();
             img.transform.SetParent(this.gameObject.transform, false);
