@@ -127,12 +127,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         cachedTextGenerator.Populate(m_Content, settings);
         Rect rect = rectTransform.rect;
         Vector2 textAnchorPivot = GetTextAnchorPivot(alignment);
-        Vector2 zero = Vector2.zero;
-        zero.x = textAnchorPivot.x == 1 ? rect.xMax : rect.xMin;
-        zero.y = textAnchorPivot.y == 0 ? rect.yMin : rect.yMax;
+        Vector2 refPoint = Vector2.zero;
+        refPoint.x = textAnchorPivot.x == 1 ? rect.xMax : rect.xMin;
+        refPoint.y = textAnchorPivot.y == 0 ? rect.yMin : rect.yMax;
         // Offset needed to snap the anchor corner to a whole pixel; when it is zero the cheaper
         // loop without the shift is used.
-        Vector2 vector3 = PixelAdjustPoint(zero) - zero;
+        Vector2 roundingOffset = PixelAdjustPoint(refPoint) - refPoint;
         IList<UIVertex> verts = cachedTextGenerator.verts;
         float unitsPerPixel = 1 / pixelsPerUnit;
         //Last 4 verts are always a new line... (\n)
@@ -159,7 +159,7 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             }
         }
 
-        if (vector3 != Vector2.zero)
+        if (roundingOffset != Vector2.zero)
         {
             for (int j = 0; j < vertCount; ++j)
             {
@@ -167,8 +167,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
                 int tempVertsIndex = j & 3;
                 m_TempVerts[tempVertsIndex] = verts[j];
                 m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
-                m_TempVerts[tempVertsIndex].position.x += vector3.x;
-                m_TempVerts[tempVertsIndex].position.y += vector3.y;
+                m_TempVerts[tempVertsIndex].position.x += roundingOffset.x;
+                m_TempVerts[tempVertsIndex].position.y += roundingOffset.y;
                 if (tempVertsIndex == 3)
                     toFill.AddUIVertexQuad(m_TempVerts);
             }
@@ -321,10 +321,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         foreach (Match match in RichTextConst.HypefRegex.Matches(str))
         {
             newString.Append(str.Substring(index, match.Index - index));
-            Group group = match.Groups[1];
             //转化字符串 <a hypef..><../a>
-            string str0 = string.Empty;
-            str0 = "<color=#" + match.Groups[3].Value + ">" + match.Groups[4].Value + "</color>";
+            string str0 = "<color=#" + match.Groups[3].Value + ">" + match.Groups[4].Value + "</color>";
             HypefInfo hypef = new HypefInfo
             {
                 startIndex = newString.Length * 4,
@@ -356,10 +354,8 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         foreach (Match match in RichTextConst.UnderLineRegex.Matches(str))
         {
             newString.Append(str.Substring(index, match.Index - index));
-            Group group = match.Groups[1];
             //转化字符串 <a hypef..><../a>
-            string str0 = string.Empty;
-            str0 =  "<color=#" + match.Groups[1].Value + ">" + match.Groups[2].Value + "</color>";
+            string str0 =  "<color=#" + match.Groups[1].Value + ">" + match.Groups[2].Value + "</color>";
             // The links after this underline move back by what its tags lose.
             foreach (var hypef in m_HypefInfos)
             {
@@ -408,12 +404,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             vert = new UIVertex();
             // Anchors on the fourth vertex of the picture's character quad; pictures beyond the
             // mesh are skipped.
-            int count = m_QuadPicInfos[i].index * 4 + 3;
-            if (count >= toFill.currentVertCount)
+            int vertIndex = m_QuadPicInfos[i].index * 4 + 3;
+            if (vertIndex >= toFill.currentVertCount)
             {
                 continue;
             }
-            toFill.PopulateUIVertex(ref vert, count);
+            toFill.PopulateUIVertex(ref vert, vertIndex);
             textureInfo.textpos = vert.position;
             textureInfo.vertices = new Vector3[4];
             textureInfo.vertices[0] = new Vector3(0f, 0, 0) + textureInfo.textpos;
@@ -435,10 +431,10 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
             textureInfo.uv = new Vector2[4];
             // UV is the sprite rect divided by the atlas texture size, for example x 64 on a 256
             // wide texture gives 0.25.
-            textureInfo.uv[0] = new Vector2(((float)r.x) / Originalsize.x, ((float)r.y) / Originalsize.y);
-            textureInfo.uv[1] = new Vector2(((float)(r.x + r.width)) / Originalsize.x, ((float)(r.y + r.height)) / Originalsize.y);
-            textureInfo.uv[2] = new Vector2(((float)(r.x + r.width)) / Originalsize.x, ((float)r.y) / Originalsize.y);
-            textureInfo.uv[3] = new Vector2(((float)r.x) / Originalsize.x, ((float)(r.y + r.height)) / Originalsize.y);
+            textureInfo.uv[0] = new Vector2(r.x / Originalsize.x, r.y / Originalsize.y);
+            textureInfo.uv[1] = new Vector2((r.x + r.width) / Originalsize.x, (r.y + r.height) / Originalsize.y);
+            textureInfo.uv[2] = new Vector2((r.x + r.width) / Originalsize.x, r.y / Originalsize.y);
+            textureInfo.uv[3] = new Vector2(r.x / Originalsize.x, (r.y + r.height) / Originalsize.y);
             textureInfo.triangles = new int[6];
             m_TextureInfos.Add(textureInfo);
         }
@@ -450,12 +446,12 @@ public class RichTextParser : Text,IPointerClickHandler,IPointerDownHandler,IPoi
         {
             UIVertex vert;
             vert = new UIVertex();
-            int count = m_QuadPicInfos[i].index * 4 + 3;
-            if (count >= toFill.currentVertCount)
+            int vertIndex = m_QuadPicInfos[i].index * 4 + 3;
+            if (vertIndex >= toFill.currentVertCount)
             {
                 continue;
             }
-            toFill.PopulateUIVertex(ref vert, count);
+            toFill.PopulateUIVertex(ref vert, vertIndex);
             GameObject imgObj = new GameObject("img");//获取挂载保存图片的对象
             Image img = imgObj.AddComponent<Image>();
             img.transform.SetParent(this.gameObject.transform, false);
