@@ -105,7 +105,7 @@ public class AppManager : MonoBehaviour
         foreach(var obj in rootObjs)
             DestroyImmediate(obj);
 
-        bool ok = SceneManager.UnloadScene(curScene.buildIndex);
+        SceneManager.UnloadScene(curScene.buildIndex);
 
         // This object lives in the DontDestroyOnLoad scene, not among the active scene's roots, so
         // it must be destroyed on its own or it would survive the switch.

@@ -13,8 +13,7 @@ public class Launcher : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject go = gameObject;
-        Launcher initer = go.GetComponent<Launcher>();
+        Launcher initer = gameObject.GetComponent<Launcher>();
         initer.launch();
     }
 
