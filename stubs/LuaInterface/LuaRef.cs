@@ -87,7 +87,7 @@ namespace LuaInterface
         {
             Lua l = state.lua;
             state.PushVar(l, this);
-            long p = (long)l.ToPointer(-1);
+            long p = l.ToPointer(-1);
             l.Pop(1);
             return "table: 0x" + p.ToString("x");
         }

@@ -471,7 +471,7 @@ return H
             PushString(l, ".name");
             bool ours = l.RawGet(-2) == LuaType.String;
             l.Pop(2);
-            return ours ? Marshal.ReadInt32(l.ToUserData(idx)) : (int?)null;
+            return ours ? Marshal.ReadInt32(l.ToUserData(idx)) : null;
         }
 
         // ---- built-in functions ----
