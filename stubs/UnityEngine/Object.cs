@@ -65,21 +65,20 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            if (original is GameObject go) return Clone(go, null);
-            if (original is Component c) return Clone(c.gameObject, null).GetComponent(c.GetType());
+            if (original is GameObject go) return Clone(go);
+            if (original is Component c) return Clone(c.gameObject).GetComponent(c.GetType());
             Object copy = (Object)original.MemberwiseClone();
             copy.name = original.name + "(Clone)";
             return copy;
         }
 
-        static GameObject Clone(GameObject src, Transform parent)
+        static GameObject Clone(GameObject src)
         {
             var map = new Dictionary<Object, Object>();
             GameObject copy = CloneTree(src, map);
             copy.name = src.name + "(Clone)";
             foreach (var pair in map)
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
-            if (parent != null) copy.transform.SetParent(parent, false);
             copy.Activate();
             return copy;
         }
