@@ -174,10 +174,10 @@ public class HandlerEventWrap
 			// toward zero, so 3.9 becomes 3 and -3.9 becomes -3. A number outside the int range
 			// gives an unspecified result under C#'s unchecked conversion. A non-number raises an
 			// error before the field changes.
-			int sCROLLVIEW_BEGIN_DRAG = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
 			// This writes the shared static. Every later read of HandlerEvent sees the new code,
 			// C# code included, not only this Lua state.
-			HandlerEvent.SCROLLVIEW_BEGIN_DRAG = sCROLLVIEW_BEGIN_DRAG;
+			HandlerEvent.SCROLLVIEW_BEGIN_DRAG = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -195,8 +195,8 @@ public class HandlerEventWrap
 		{
 			// The same conversion and reach as SCROLLVIEW_BEGIN_DRAG apply: the value is truncated
 			// toward zero and shared by every reader.
-			int sCROLLVIEW_DROP = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.SCROLLVIEW_DROP = sCROLLVIEW_DROP;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.SCROLLVIEW_DROP = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -212,8 +212,8 @@ public class HandlerEventWrap
 		int result;
 		try
 		{
-			int sCROLLVIEW_SCROLLING = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.SCROLLVIEW_SCROLLING = sCROLLVIEW_SCROLLING;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.SCROLLVIEW_SCROLLING = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -229,8 +229,8 @@ public class HandlerEventWrap
 		int result;
 		try
 		{
-			int sCROLLVIEW_END_DRAG = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.SCROLLVIEW_END_DRAG = sCROLLVIEW_END_DRAG;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.SCROLLVIEW_END_DRAG = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -246,8 +246,8 @@ public class HandlerEventWrap
 		int result;
 		try
 		{
-			int tABLEVIEW_TOUCHED = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.TABLEVIEW_TOUCHED = tABLEVIEW_TOUCHED;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.TABLEVIEW_TOUCHED = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -263,8 +263,8 @@ public class HandlerEventWrap
 		int result;
 		try
 		{
-			int tABLEVIEW_CELLATINDEX = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.TABLEVIEW_CELLATINDEX = tABLEVIEW_CELLATINDEX;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.TABLEVIEW_CELLATINDEX = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
@@ -280,8 +280,8 @@ public class HandlerEventWrap
 		int result;
 		try
 		{
-			int tABLEVIEW_CELL_RECYCLE = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
-			HandlerEvent.TABLEVIEW_CELL_RECYCLE = tABLEVIEW_CELL_RECYCLE;
+			int arg0 = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			HandlerEvent.TABLEVIEW_CELL_RECYCLE = arg0;
 			result = 0;
 		}
 		catch (System.Exception e)
