@@ -138,8 +138,8 @@ public class LayoutGroupExWrap
 			ToLua.CheckArgsCount(L, 1);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)ToLua.CheckObject(L, 1, typeof(LayoutGroupEx));
 			// The count is pushed as a Lua integer.
-			int d = layoutGroupEx.CaculateShowingCellCount();
-			LuaDLL.lua_pushinteger(L, d);
+			int o = layoutGroupEx.CaculateShowingCellCount();
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -180,8 +180,8 @@ public class LayoutGroupExWrap
 			ToLua.CheckArgsCount(L, 2);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)ToLua.CheckObject(L, 1, typeof(LayoutGroupEx));
 			Vector2 offest = ToLua.ToVector2(L, 2);
-			int d = layoutGroupEx.OnUpdateCellByOffest(offest);
-			LuaDLL.lua_pushinteger(L, d);
+			int o = layoutGroupEx.OnUpdateCellByOffest(offest);
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -200,8 +200,8 @@ public class LayoutGroupExWrap
 			ToLua.CheckArgsCount(L, 2);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)ToLua.CheckObject(L, 1, typeof(LayoutGroupEx));
 			// Truncated toward zero like the other index arguments, so 3.7 asks for index 3.
-			int index2 = (int)LuaDLL.luaL_checknumber(L, 2);
-			Vector3 o = layoutGroupEx.CalulateStartPosByIndex(index2);
+			int index = (int)LuaDLL.luaL_checknumber(L, 2);
+			Vector3 o = layoutGroupEx.CalulateStartPosByIndex(index);
 			ToLua.Push(L, o);
 			result = 1;
 		}
@@ -388,8 +388,8 @@ public class LayoutGroupExWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)obj;
-			int d = layoutGroupEx.constraintCount;
-			LuaDLL.lua_pushinteger(L, d);
+			int o = layoutGroupEx.constraintCount;
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -446,8 +446,8 @@ public class LayoutGroupExWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)obj;
-			int d = layoutGroupEx.totalCount;
-			LuaDLL.lua_pushinteger(L, d);
+			int o = layoutGroupEx.totalCount;
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -475,8 +475,8 @@ public class LayoutGroupExWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			LayoutGroupEx layoutGroupEx = (LayoutGroupEx)obj;
-			int d = layoutGroupEx.showCount;
-			LuaDLL.lua_pushinteger(L, d);
+			int o = layoutGroupEx.showCount;
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
