@@ -109,9 +109,9 @@ public class LotteryCardDragManagerWrap
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			// ToObject does not check the type. A value that is not a UnityEngine.Object fails the
 			// cast, and that failure is reported as a Lua error.
-			UnityEngine.Object obj = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
-			UnityEngine.Object x = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
-			bool b = obj == x;
+			UnityEngine.Object x = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.Object y = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
+			bool b = x == y;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
