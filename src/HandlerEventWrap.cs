@@ -30,8 +30,8 @@ public class HandlerEventWrap
 			// lua_gettop gives the argument count, so New accepts only zero arguments.
 			// HandlerEvent.New() works, while colon syntax or any extra value raises the
 			// constructor error below.
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				HandlerEvent o = new HandlerEvent();
 				LuaInterface.ToLua.PushObject(L, o);

@@ -29,8 +29,8 @@ public class UMengSDKWrap
 		{
 			// Only the parameterless constructor exists. Any argument count other than zero raises
 			// a Lua error instead of constructing an object.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				UMengSDK o = new UMengSDK();
 				ToLua.PushObject(L, o);
